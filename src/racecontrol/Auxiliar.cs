@@ -25,7 +25,7 @@ namespace racecontrol
         public string strConexao()
         {
             String caminho = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            return "Data Source=" + caminho + "\\racecontrol_db.db" + ";Version=3;";
+            return "Data Source=" + Path.Combine(caminho, "racecontrol_db.db") + ";Version=3;";
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 namespace racecontrol
 {
-    using Microsoft.VisualBasic.PowerPacks;
     using System;
     using System.Collections.Generic;
     using System.Data.SQLite;

@@ -661,7 +661,7 @@ namespace racecontrol
 
                     // Fonte Helvetica
                     BaseFont bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.EMBEDDED);
-                    Font fonte = new Font(bf, 12, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                    Font fonte = new Font(bf, 12, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 
                     // Ler o conteúdo do TXT e adicionar ao PDF
                     string linha = sr.ReadToEnd().Replace("\r\n", "\n"); // Evita espaços extras

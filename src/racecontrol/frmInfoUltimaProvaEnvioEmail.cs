@@ -1,6 +1,5 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Microsoft.VisualBasic.PowerPacks;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

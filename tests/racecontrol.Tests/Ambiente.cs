@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace racecontrol.Tests
+{
+    /// <summary>
+    /// Base dos testes: banco novo (cópia do banco distribuído) onde o programa o procura,
+    /// cultura pt-BR, e um vigia que fecha as caixas de mensagem e os diálogos que o código abre,
+    /// guardando o texto de cada um.
+    /// </summary>
+    public abstract class TesteBase : IDisposable
+    {
+        protected static readonly string Pasta = AppDomain.CurrentDomain.BaseDirectory;
+        protected readonly Dialogos Dialogos;
+
+        protected TesteBase()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
+            SQLiteConnection.ClearAllPools();
+            File.Copy(Path.Combine(Pasta, "racecontrol_db.original"), Path.Combine(Pasta, "racecontrol_db.db"), true);
+            Dialogos = new Dialogos();
+        }
+
+        /// <summary>Marca a sessão como licenciada (só para o teste que chama).</summary>
+        protected static void Licenciar(bool licenciado = true)
+        {
+            typeof(LicenseSession).GetProperty("IsLicensed").SetValue(null, licenciado);
+        }
+
+        protected static int Executar(string sql, params object[] valores)
+        {
+            using (var cnn = new SQLiteConnection(new Auxiliar().strConexao()))
+            using (var cmd = new SQLiteCommand(sql, cnn))
+            {
+                cnn.Open();
+                for (int i = 0; i < valores.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, valores[i]);
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        protected static object Consultar(string sql, params object[] valores)
+        {
+            using (var cnn = new SQLiteConnection(new Auxiliar().strConexao()))
+            using (var cmd = new SQLiteCommand(sql, cnn))
+            {
+                cnn.Open();
+                for (int i = 0; i < valores.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, valores[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>Grava um atleta direto no banco (17 colunas na ordem da tabela).</summary>
+        protected static void InserirAtleta(string nome, string numero, string categoria = "Geral", string sexo = "m",
+            string corrida = "01", string chegada = "", int status = 0, string prova = "5 km", string equipe = "Equipe A",
+            string email = "", string ativo = "s", string desclassificado = "n")
+        {
+            Executar("INSERT INTO atletas VALUES(@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, '', '', 'M', @p9, @p10, '01/01/1990', 'Cidade', @p11)",
+                nome, categoria, sexo, numero, chegada, status, equipe, prova, email, ativo, corrida, desclassificado);
+        }
+
+        /// <summary>Lê um campo privado de um objeto.</summary>
+        protected static T Campo<T>(object alvo, string nome)
+        {
+            return (T)alvo.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(alvo);
+        }
+
+        /// <summary>Dispara um evento de um controle como o usuário faria (OnClick, OnTextChanged...).</summary>
+        protected static void Disparar(Control controle, string metodo, EventArgs args = null)
+        {
+            MethodInfo m = controle.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            m.Invoke(controle, new object[] { args ?? EventArgs.Empty });
+        }
+
+        protected static void Clicar(Control controle)
+        {
+            Disparar(controle, "OnClick");
+        }
+
+        public virtual void Dispose()
+        {
+            Dialogos.Dispose();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Close();
+            Application.DoEvents();
+            Licenciar(false);
+        }
+    }
+
+    /// <summary>
+    /// Vigia das janelas modais: a cada 50 ms procura formulários modais ainda não tratados.
+    /// Caixas de mensagem têm o texto guardado e recebem a resposta em <see cref="Resposta"/>
+    /// (ou OK); outros diálogos são passados à ação registrada para o seu tipo, ou fechados.
+    /// </summary>
+    public sealed class Dialogos : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly HashSet<Form> tratados = new HashSet<Form>();
+        private readonly Dictionary<Type, Action<Form>> acoes = new Dictionary<Type, Action<Form>>();
+        private static readonly Type tipoMensagem = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+
+        public readonly List<string> Mensagens = new List<string>();
+        public readonly List<string> Abertos = new List<string>();
+        public DialogResult Resposta = DialogResult.Yes;
+
+        public Dialogos()
+        {
+            timer.Tick += (s, e) => Tratar();
+            timer.Start();
+        }
+
+        public void Ao<T>(Action<T> acao) where T : Form
+        {
+            acoes[typeof(T)] = f => acao((T)f);
+        }
+
+        public string Ultima => Mensagens.LastOrDefault();
+
+        private void Tratar()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Modal || !f.Visible || tratados.Contains(f))
+                    continue;
+                tratados.Add(f);
+                if (f.GetType() == tipoMensagem)
+                {
+                    Mensagens.Add((string)tipoMensagem.GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                    var botoes = (MessageBoxButtons)tipoMensagem.GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    f.DialogResult = botoes == MessageBoxButtons.YesNo || botoes == MessageBoxButtons.YesNoCancel ? Resposta : DialogResult.OK;
+                    continue;
+                }
+                Abertos.Add(f.GetType().Name);
+                if (acoes.TryGetValue(f.GetType(), out Action<Form> acao))
+                    acao(f);
+                else
+                    f.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}

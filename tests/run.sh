@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# Compila o programa e os testes e roda os testes sob Mono e Xvfb.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build tests/racecontrol.Tests -c Release
+cd tests/racecontrol.Tests/bin/Release/net48
+LANG=pt_BR.UTF-8 MONO_IOMAP=all xvfb-run -a mono \
+  "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  racecontrol.Tests.dll -noshadow "$@"
