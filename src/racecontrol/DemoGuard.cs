@@ -7,7 +7,7 @@ namespace racecontrol
         public static bool PodeCadastrarNovoAtleta()
         {
             // The licensed edition never counts athletes.
-            if (!DemoRules.IsDemo)
+            if (!LicenseSession.IsDemo)
                 return true;
 
             int qtd =

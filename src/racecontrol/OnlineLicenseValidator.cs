@@ -42,7 +42,7 @@ namespace racecontrol
 
                 // The protocol set above is process-wide, so it also applies to later HTTPS
                 // requests elsewhere.
-                string fingerprint = MachineIdHelper.GetMachineId();
+                string fingerprint = MachineFingerprint.GetFingerprint();
 
                 using (WebClient client = new WebClient())
                 {
