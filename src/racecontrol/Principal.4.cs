@@ -404,7 +404,7 @@ namespace racecontrol
                 if(cbProvas.SelectedIndex > 0)
                 {
                     // Abre o novo formulário para capturar Sexo e Corrida
-                    frmConfCorridaProvaSexo formConfCorridaProvaSexo = new frmConfCorridaProvaSexo();
+                    frmConfMascFem formConfCorridaProvaSexo = new frmConfMascFem();
                     formConfCorridaProvaSexo.ShowDialog();
                     sexoCat = formConfCorridaProvaSexo.Sexo;
                     corridaCat = formConfCorridaProvaSexo.Corrida;

@@ -646,6 +646,184 @@ namespace racecontrol
             }
         }
 
+        /// <summary>
+        /// Pace por quilômetro, "mm:ss", do tempo de chegada "HH:mm:ss" e da distância como
+        /// exibeKmCorrida a devolve ("5,000"): 00:25:00 em 5 km dá "05:00". Sem tempo ou sem
+        /// distância (vazios, inválidos ou zero) devolve "".
+        /// </summary>
+        private string GerarPace(string chegada, string kmCorrida)
+        {
+            TimeSpan tempo;
+            double km;
+
+            if (!TimeSpan.TryParseExact(chegada ?? "", @"hh\:mm\:ss", System.Globalization.CultureInfo.InvariantCulture, out tempo) || tempo.TotalSeconds <= 0)
+                return "";
+
+            if (!double.TryParse(kmCorrida, System.Globalization.NumberStyles.Number, new System.Globalization.CultureInfo("pt-BR"), out km) || km <= 0)
+                return "";
+
+            int segundosPorKm = (int)Math.Round(tempo.TotalSeconds / km);
+
+            return (segundosPorKm / 60).ToString("00") + ":" + (segundosPorKm % 60).ToString("00");
+        }
+
+        /// <summary>
+        /// Grava resultadoCorrida.txt na pasta do programa com as linhas da consulta sql, na ordem
+        /// em que vêm, numeradas pela posição. A consulta traz nome, numero, chegada e equipe, e
+        /// às vezes categoria, que então ganha a sua coluna. O pace usa a distância de corrida.
+        /// </summary>
+        private void GeraResultadoCorrida(string sql, string label, string corrida)
+        {
+            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory.ToString();
+
+            StringBuilder sb = new StringBuilder();
+
+            string dstcKmCorrida = exibeKmCorrida(corrida);
+
+            int maxPos = 5; int maxTempo = 12; int maxNumCorrida = 8; int maxAtleta = 40; int maxCategoria = 30; int maxEquipe = 30; int padRightPace = 8;
+
+            sb.AppendLine(label + " (" + exibeDescricaoCorrida(corrida) + ")");
+            sb.AppendLine("Data: " + DateTime.Now.ToShortDateString());
+            sb.AppendLine("");
+
+            using (SQLiteConnection conn = new SQLiteConnection(aux.strConexao()))
+            {
+                conn.Open();
+
+                using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+                using (SQLiteDataReader datareader = cmd.ExecuteReader())
+                {
+                    bool temCategoria = false;
+                    for (int i = 0; i < datareader.FieldCount; i++)
+                    {
+                        if (datareader.GetName(i) == "categoria")
+                            temCategoria = true;
+                    }
+
+                    sb.AppendLine("Pos.".PadRight(maxPos) + "Tempo".PadRight(maxTempo) + "Núm.".PadRight(maxNumCorrida) +
+                                  "Nome".PadRight(maxAtleta) + (temCategoria ? "Categoria".PadRight(maxCategoria) : "") +
+                                  "Equipe".PadRight(maxEquipe) + "Pace".PadLeft(padRightPace));
+
+                    sb.AppendLine("".PadRight(maxPos, '-') + "".PadRight(maxTempo, '-') + "".PadRight(maxNumCorrida, '-') +
+                                  "".PadRight(maxAtleta, '-') + (temCategoria ? "".PadRight(maxCategoria, '-') : "") +
+                                  "".PadRight(maxEquipe, '-') + "".PadRight(padRightPace, '-'));
+
+                    int cont = 0;
+
+                    while (datareader.Read())
+                    {
+                        cont = cont + 1;
+
+                        string posicao = cont < 10 ? cont + "º " : cont + "º";
+                        string chegada = datareader["chegada"].ToString().Trim();
+                        string nome = datareader["nome"].ToString().Trim();
+                        string equipe = datareader["equipe"].ToString().Trim();
+
+                        string linha = posicao.PadRight(maxPos) + ("(" + chegada + ")").PadRight(maxTempo) +
+                                       ("[" + datareader["numero"].ToString().Trim() + "]").PadRight(maxNumCorrida) +
+                                       (nome.Length > maxAtleta ? nome.Substring(0, maxAtleta) : nome.PadRight(maxAtleta));
+
+                        if (temCategoria)
+                        {
+                            string categoria = datareader["categoria"].ToString().Trim();
+                            linha += categoria.Length > maxCategoria ? categoria.Substring(0, maxCategoria) : categoria.PadRight(maxCategoria);
+                        }
+
+                        linha += (equipe.Length > maxEquipe ? equipe.Substring(0, maxEquipe) : equipe.PadRight(maxEquipe)) +
+                                 GerarPace(chegada, dstcKmCorrida).PadLeft(padRightPace);
+
+                        sb.AppendLine(linha);
+                    }
+
+                    if (cont == 0)
+                        sb.AppendLine("-");
+                }
+            }
+
+            File.WriteAllText(diretorioAtual + "resultadoCorrida.txt", sb.ToString());
+        }
+
+        /// <summary>
+        /// Grava resultadoCorridaTodasCategorias.txt com os atletas que chegaram na corrida de
+        /// cbPremiacaoCorrida, sem os desclassificados, agrupados por categoria com os dois sexos
+        /// juntos, no formato de GeraResultadoCategoriasPorSexo.
+        /// </summary>
+        private void GeraResultadoCategorias(string label)
+        {
+            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory.ToString();
+
+            StringBuilder sb = new StringBuilder();
+
+            string dstcKmCorrida = exibeKmCorrida(cbPremiacaoCorrida.Text);
+
+            int maxPos = 5; int maxTempo = 12; int maxNumCorrida = 8; int maxAtleta = 40; int padRightPace = 8;
+
+            sb.AppendLine(label + " (" + exibeDescricaoCorrida(cbPremiacaoCorrida.Text) + ")");
+            sb.AppendLine("Data: " + DateTime.Now.ToShortDateString());
+            sb.AppendLine("");
+
+            using (SQLiteConnection conn = new SQLiteConnection(aux.strConexao()))
+            {
+                conn.Open();
+
+                // Como nos outros relatórios, o grupo muda quando muda a categoria, e a posição
+                // dentro dele segue a ordem de chegada.
+                string query = "SELECT * FROM atletas WHERE corrida=@corrida AND chegada <>'' AND desclassificado <> 's' ORDER BY categoria, chegada ASC";
+
+                using (SQLiteCommand cmd = new SQLiteCommand(query, conn))
+                {
+                    cmd.Parameters.AddWithValue("@corrida", cbPremiacaoCorrida.Text);
+
+                    using (SQLiteDataReader datareader = cmd.ExecuteReader())
+                    {
+                        string categoriaAtual = null;
+                        int cont = 0;
+
+                        while (datareader.Read())
+                        {
+                            string categoria = datareader["categoria"].ToString().Trim();
+                            string nome = datareader["nome"].ToString().Trim();
+                            string chegada = datareader["chegada"].ToString().Trim();
+
+                            if (categoriaAtual == null)
+                            {
+                                // A primeira categoria leva o cabeçalho das colunas.
+                                sb.AppendLine(categoria);
+                                sb.AppendLine("");
+                                sb.AppendLine("Pos.".PadRight(maxPos) + "Tempo".PadRight(maxTempo) + "Núm.".PadRight(maxNumCorrida) +
+                                              "Nome".PadRight(maxAtleta) + "Pace".PadLeft(padRightPace));
+                                sb.AppendLine("".PadRight(maxPos, '-') + "".PadRight(maxTempo, '-') + "".PadRight(maxNumCorrida, '-') +
+                                              "".PadRight(maxAtleta, '-') + "".PadRight(padRightPace, '-'));
+                                categoriaAtual = categoria;
+                            }
+                            else if (categoriaAtual != categoria)
+                            {
+                                sb.AppendLine("");
+                                sb.AppendLine(categoria);
+                                sb.AppendLine("");
+                                cont = 0;
+                                categoriaAtual = categoria;
+                            }
+
+                            cont = cont + 1;
+
+                            string posicao = cont < 10 ? cont + "º " : cont + "º";
+                            string atleta = nome.Length > maxAtleta ? nome.Substring(0, maxAtleta) : nome.PadRight(maxAtleta);
+
+                            sb.AppendLine(posicao.PadRight(maxPos) + ("(" + chegada + ")").PadRight(maxTempo) +
+                                          ("[" + datareader["numero"].ToString().Trim() + "]").PadRight(maxNumCorrida) + atleta +
+                                          GerarPace(chegada, dstcKmCorrida).PadLeft(padRightPace));
+                        }
+
+                        if (categoriaAtual == null)
+                            sb.AppendLine("-");
+                    }
+                }
+            }
+
+            File.WriteAllText(diretorioAtual + "resultadoCorridaTodasCategorias.txt", sb.ToString());
+        }
+
 #endregion
 
 #region Eventos da guia GERENCIAR ATLETAS
