@@ -645,10 +645,12 @@ namespace racecontrol
             try
             {
                 using (StreamReader sr = new StreamReader(caminhoArquivo, System.Text.Encoding.UTF8))
+                using (FileStream pdfStream = new FileStream(pdfPath, FileMode.Create))
                 {
                     // The margins are 10 points on the left, right and top, and 0 at the bottom.
+                    // PdfWriter does not close the stream, so the using above releases the file.
                     Document doc = new Document(PageSize.A4, 10f, 10f, 10f, 0f);
-                    PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(pdfPath, FileMode.Create));
+                    PdfWriter writer = PdfWriter.GetInstance(doc, pdfStream);
                     doc.Open();
                     // logo.png must sit in the application folder. Without it GetInstance throws
                     // and no PDF is produced.

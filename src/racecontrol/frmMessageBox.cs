@@ -254,11 +254,13 @@ namespace racecontrol
             try
             {
                 using (StreamReader sr = new StreamReader(caminhoArquivo))
+                using (FileStream pdfStream = new FileStream(pdfFilePath, FileMode.Create))
                 {
                     Document pdfDoc = new Document(PageSize.A4, 10, 10, 10, 10);
                     // FileMode.Create overwrites the previous report. If a viewer still holds the
-                    // PDF locked, this throws and the catch below reports it.
-                    PdfWriter writer = PdfWriter.GetInstance(pdfDoc, new FileStream(pdfFilePath, FileMode.Create));
+                    // PDF locked, this throws and the catch below reports it. PdfWriter does not
+                    // close the stream, so the using above releases the file.
+                    PdfWriter writer = PdfWriter.GetInstance(pdfDoc, pdfStream);
                     pdfDoc.Open();
 
                     // logo opcional
