@@ -408,6 +408,7 @@ namespace racecontrol
                     formConfCorridaProvaSexo.ShowDialog();
                     sexoCat = formConfCorridaProvaSexo.Sexo;
                     corridaCat = formConfCorridaProvaSexo.Corrida;
+                    provaCat = formConfCorridaProvaSexo.Prova;
 
                     // Usa os valores capturados no novo formulário
                     string sexoValor = null;
@@ -656,8 +657,10 @@ namespace racecontrol
                 {
                     // Rows.Clear throws InvalidOperationException while the grid is data-bound.
                     // The empty catch keeps that from skipping the rest of the handler, so
-                    // btnExpResultados is still enabled.
-                    dgvClassificacao.Rows.Clear();
+                    // btnExpResultados is still enabled. Mono clears the bound rows instead of
+                    // throwing, which would empty the list just filled, so it runs only unbound.
+                    if (dgvClassificacao.DataSource == null)
+                        dgvClassificacao.Rows.Clear();
                 }
                 catch (Exception)
                 {
