@@ -23,6 +23,17 @@ namespace racecontrol.Tests
         protected static readonly string Pasta = AppDomain.CurrentDomain.BaseDirectory;
         protected readonly Dialogos Dialogos;
 
+        /// <summary>
+        /// O programa junta AppDomain.BaseDirectory + "arquivo", como num exe, onde a pasta termina
+        /// com a barra. O domínio que o xunit cria para os testes não tem a barra final: ela é posta aqui.
+        /// </summary>
+        static TesteBase()
+        {
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                setup.ApplicationBase += Path.DirectorySeparatorChar;
+        }
+
         protected TesteBase()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
@@ -127,6 +138,24 @@ namespace racecontrol.Tests
         }
 
         public string Ultima => Mensagens.LastOrDefault();
+
+        /// <summary>
+        /// Responde o próximo OpenFileDialog/SaveFileDialog com o arquivo dado. No Mono o diálogo
+        /// é um CommonDialog+DialogForm (tipo não público): o nome vai na caixa do arquivo do
+        /// FileDialog dono e o botão Abrir/Salvar é clicado.
+        /// </summary>
+        public void AoDialogoDeArquivo(string caminho)
+        {
+            Type tipo = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            acoes[tipo] = f =>
+            {
+                object dono = tipo.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                FieldInfo caixa = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo botao = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
+                ((ComboBox)caixa.GetValue(dono)).Text = caminho;
+                ((Button)botao.GetValue(dono)).PerformClick();
+            };
+        }
 
         private void Tratar()
         {
