@@ -197,9 +197,9 @@ namespace racecontrol
             try
             {
                 
-            // categoria follows the current category by stepping through numCategoriasMasc once
-            // per change. That array must therefore list categories in the same order the query
-            // returns them.
+            // categoria starts at the first entry of numCategoriasMasc and then takes each new
+            // category from the rows themselves. That array also lists categories whose only
+            // remaining finishers are disqualified, which the query leaves out.
             string categoria = numCategoriasMasc[0];
             bool doNotExport = false;
 
@@ -231,7 +231,7 @@ namespace racecontrol
                                 {
                                     quantCat = 1;
                                     posCat++;
-                                    categoria = numCategoriasMasc[posCat];
+                                    categoria = rdMasc["categoria"].ToString();
                                     strResCampeonato.AppendLine("");
                                 }
                                 else 

@@ -69,14 +69,14 @@ namespace racecontrol.Tests
         }
 
         /// <summary>
-        /// Corrida 01 de 5 km. Masculino: Hugo chegou primeiro mas foi desclassificado e Gil não
-        /// chegou. Feminino: quatro atletas em duas categorias. Corrida 03 tem um atleta sem chegada.
+        /// Corrida 01 de 5 km. Masculino: Hugo chegou primeiro mas foi desclassificado (o único
+        /// da M35) e Gil não chegou. Feminino: quatro atletas em duas categorias. Corrida 03 tem um atleta sem chegada.
         /// </summary>
         private static void Atletas()
         {
             Executar("UPDATE corridas SET descricao=@p0, distancia_km=@p1 WHERE corrida='01'", "Corrida Teste", 5.0);
             Executar("INSERT INTO provas VALUES('5 km')");
-            InserirAtleta("Hugo", "0007", "M40", "m", chegada: "00:19:00", desclassificado: "s");
+            InserirAtleta("Hugo", "0007", "M35", "m", chegada: "00:19:00", desclassificado: "s");
             InserirAtleta("Carlos", "0001", "M30", "m", chegada: "00:20:00", email: "carlos@corrida.example");
             InserirAtleta("Bruno", "0002", "M30", "m", chegada: "00:21:00");
             InserirAtleta("Diego", "0003", "M40", "m", chegada: "00:22:00");
