@@ -140,7 +140,7 @@ namespace racecontrol.Tests
         public string Ultima => Mensagens.LastOrDefault();
 
         /// <summary>
-        /// Responde o próximo OpenFileDialog/SaveFileDialog com o arquivo dado. No Mono o diálogo
+        /// Responde os OpenFileDialog/SaveFileDialog com o arquivo dado. No Mono o diálogo
         /// é um CommonDialog+DialogForm (tipo não público): o nome vai na caixa do arquivo do
         /// FileDialog dono e o botão Abrir/Salvar é clicado.
         /// </summary>

@@ -70,7 +70,8 @@ namespace racecontrol.Tests
 
         /// <summary>
         /// Corrida 01 de 5 km. Masculino: Hugo chegou primeiro mas foi desclassificado (o único
-        /// da M35) e Gil não chegou. Feminino: quatro atletas em duas categorias. Corrida 03 tem um atleta sem chegada.
+        /// da M35) e Gil não chegou. Feminino: quatro atletas em duas categorias. Corrida 03 tem
+        /// um atleta sem chegada.
         /// </summary>
         private static void Atletas()
         {
@@ -354,6 +355,7 @@ namespace racecontrol.Tests
             string pasta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Backup_RaceControl");
             string copia = Path.Combine(pasta, "racecontrol_db.db");
             bool pastaExistia = Directory.Exists(pasta);
+            byte[] guardada = File.Exists(copia) ? File.ReadAllBytes(copia) : null;
             try
             {
                 Clicar(Campo<Button>(f, "btnBackup"));
@@ -370,7 +372,10 @@ namespace racecontrol.Tests
             }
             finally
             {
-                File.Delete(copia);
+                if (guardada != null)
+                    File.WriteAllBytes(copia, guardada);
+                else
+                    File.Delete(copia);
                 if (!pastaExistia && Directory.Exists(pasta))
                     Directory.Delete(pasta);
                 Apagar("backup_racecontrol_db.db");
