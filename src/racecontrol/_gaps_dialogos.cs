@@ -1,7 +1,6 @@
 // TEMPORÁRIO: declarações vazias para o build; os helpers dos diálogos substituem este arquivo.
 namespace racecontrol
 {
-    public class frmProvas : System.Windows.Forms.Form { }
     public class CloneNumeroAtleta : System.Windows.Forms.Form { public System.Windows.Forms.TextBox tbNumero; }
     public class frmCorridaRelAtletas : System.Windows.Forms.Form { }
     public class frmConfigEmail : System.Windows.Forms.Form { }
