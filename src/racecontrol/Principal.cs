@@ -304,6 +304,7 @@ namespace racecontrol {
             preencheCB("SELECT * FROM categorias", "descricao", this.cbCategoria);
             preencheCB("SELECT * FROM equipes", "nome", this.cbEquipe);
             preencheCB("SELECT * FROM provas", "descricao", this.cbProva);
+            preencheCategoriaClass();
             atualizaListaCorridas();
 
             int QtdeRegistros = dgvAtletas.RowCount;
