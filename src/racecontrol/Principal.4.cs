@@ -651,17 +651,6 @@ namespace racecontrol
                 dgvClassificacao.Columns[9].Visible = false;
                 dgvClassificacao.Columns[10].Visible = false;
                 dgvClassificacao.Columns[11].Visible = false;
-                
-                try
-                {
-                    // Rows.Clear throws InvalidOperationException while the grid is data-bound.
-                    // The empty catch keeps that from skipping the rest of the handler, so
-                    // btnExpResultados is still enabled.
-                    dgvClassificacao.Rows.Clear();
-                }
-                catch (Exception)
-                {
-                }
             }
             catch (Exception)
             {
