@@ -64,11 +64,13 @@ namespace racecontrol
                 // Index 0 is the blank row, where refilling the list lands: nothing is asked.
                 if (cbCategoriaClass.SelectedIndex > 0)
                 {
-                    frmConfMascFem formConfMascFem = new frmConfMascFem();
-                    formConfMascFem.ShowDialog();
-                    sexoCat = formConfMascFem.Sexo;
-                    provaCat = formConfMascFem.Prova;
-                    corridaCat = formConfMascFem.Corrida;
+                    using (frmConfMascFem formConfMascFem = new frmConfMascFem())
+                    {
+                        formConfMascFem.ShowDialog();
+                        sexoCat = formConfMascFem.Sexo;
+                        provaCat = formConfMascFem.Prova;
+                        corridaCat = formConfMascFem.Corrida;
+                    }
 
                     string sexoValor = null;
                     if (sexoCat == "a")
@@ -108,8 +110,8 @@ namespace racecontrol
         /// </summary>
         private void btnAdCat_Click(object sender, EventArgs e)
         {
-            frmProvas frm = new frmProvas("categorias", "descricao", "Categorias");
-            frm.ShowDialog();
+            using (frmProvas frm = new frmProvas("categorias", "descricao", "Categorias"))
+                frm.ShowDialog();
             string categoria = cbCategoria.Text;
             preencheCB("SELECT * FROM categorias", "descricao", cbCategoria);
             cbCategoria.Text = categoria;
@@ -118,8 +120,8 @@ namespace racecontrol
 
         private void btnAdEquipes_Click(object sender, EventArgs e)
         {
-            frmProvas frm = new frmProvas("equipes", "nome", "Equipes");
-            frm.ShowDialog();
+            using (frmProvas frm = new frmProvas("equipes", "nome", "Equipes"))
+                frm.ShowDialog();
             string equipe = cbEquipe.Text;
             preencheCB("SELECT * FROM equipes", "nome", cbEquipe);
             cbEquipe.Text = equipe;

@@ -25,6 +25,18 @@ namespace racecontrol.Tests
             Executar("INSERT INTO provas VALUES('10 km')");
         }
 
+        /// <summary>
+        /// Descarta os diálogos que o vigia tratou: no Mono, um diálogo não descartado que o
+        /// finalizador recolhe no fim do processo refaz o layout do dono já descartado e derruba o runner.
+        /// </summary>
+        public override void Dispose()
+        {
+            var tratados = (HashSet<Form>)typeof(Dialogos).GetField("tratados", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialogos);
+            foreach (Form d in tratados.ToList())
+                d.Dispose();
+            base.Dispose();
+        }
+
         /// <summary>Abre a janela como o programa: Show dispara o Load, que mostra o Recados (fechado pelo vigia).</summary>
         private Principal Abrir()
         {
