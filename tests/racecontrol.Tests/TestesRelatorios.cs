@@ -77,6 +77,7 @@ namespace racecontrol.Tests
         {
             Executar("UPDATE corridas SET descricao=@p0, distancia_km=@p1 WHERE corrida='01'", "Corrida Teste", 5.0);
             Executar("INSERT INTO provas VALUES('5 km')");
+            Executar("INSERT INTO categorias VALUES('M40')");
             InserirAtleta("Hugo", "0007", "M35", "m", chegada: "00:19:00", desclassificado: "s");
             InserirAtleta("Carlos", "0001", "M30", "m", chegada: "00:20:00", email: "carlos@corrida.example");
             InserirAtleta("Bruno", "0002", "M30", "m", chegada: "00:21:00");
@@ -143,15 +144,10 @@ namespace racecontrol.Tests
             Assert.Equal(Linha("9º", "00:28:00", "0014", "Dora", "F40".PadRight(30) + "Equipe A".PadRight(30) + "   05:36"), linhas[13]);
             Assert.DoesNotContain(linhas, l => l.Contains("Hugo") || l.Contains("Gil") || l.Contains("Ivo"));
 
-            // Por categoria: trocar de opção esvazia a lista, o cbProvas continua habilitado e a
-            // prova escolhida de novo enche a lista. O programa não enche o cbCategoriaClass em
-            // lugar nenhum; o teste põe nele a categoria.
+            // Por categoria: a categoria escolhida abre o frmConfMascFem (sexo, prova e corrida).
             ComboBox cbCategoriaClass = Campo<ComboBox>(f, "cbCategoriaClass");
-            cbCategoriaClass.Items.Add("M40");
-            cbCategoriaClass.SelectedIndex = 0;
             Campo<RadioButton>(f, "rbClassCat").Checked = true;
-            cbProvas.SelectedIndex = 0;
-            cbProvas.SelectedIndex = 1;
+            cbCategoriaClass.SelectedIndex = cbCategoriaClass.FindStringExact("M40");
             Clicar(Campo<Button>(f, "btnExpResultados"));
 
             linhas = File.ReadAllLines(Arquivo("resultadoCorrida.txt"));
