@@ -6,6 +6,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Embedded interop type for a worksheet with only the members the import calls.
     /// </summary>
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("000208D8-0000-0000-C000-000000000046")]
     [TypeIdentifier]
     public interface Worksheet
