@@ -783,9 +783,9 @@ namespace racecontrol
                     cmd.Parameters.AddWithValue("@tamanho_camisa", cbTamCamisa.Text);
 
                     if (cbxAtivo.Checked)
-                        cmd.Parameters.AddWithValue("@ativo", true);
+                        cmd.Parameters.AddWithValue("@ativo", "s");
                     else
-                        cmd.Parameters.AddWithValue("@ativo", false);
+                        cmd.Parameters.AddWithValue("@ativo", "n");
 
                     cmd.Parameters.AddWithValue("@corrida", cbCorrida.Text);
                     cmd.Parameters.AddWithValue("@dataNasc", mtbDataNasc.Text);
