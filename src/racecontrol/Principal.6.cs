@@ -638,7 +638,7 @@ namespace racecontrol
         /// The output path swaps ".txt" for ".pdf", so C:\rel\geral.txt becomes C:\rel\geral.pdf.
         /// Errors go only to the console, so the caller is not told when no PDF was made.
         /// </summary>
-        private void geraPDF(string caminhoArquivo)
+        internal static void geraPDF(string caminhoArquivo)
         {
             string pdfPath = caminhoArquivo.Replace(".txt", ".pdf");
 

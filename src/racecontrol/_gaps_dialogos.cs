@@ -2,9 +2,4 @@
 namespace racecontrol
 {
     public class frmProvas : System.Windows.Forms.Form { }
-    public class CloneNumeroAtleta : System.Windows.Forms.Form { public System.Windows.Forms.TextBox tbNumero; }
-    public class frmCorridaRelAtletas : System.Windows.Forms.Form { }
-    public class frmConfigEmail : System.Windows.Forms.Form { }
-    public class frmRegistroManualTempos : System.Windows.Forms.Form { }
-    public class frmResultadosParciais : System.Windows.Forms.Form { }
 }
