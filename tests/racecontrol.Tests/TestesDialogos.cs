@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace racecontrol.Tests
+{
+    /// <summary>
+    /// Diálogos dos atletas (clone, relatório, e-mail, última prova) e da cronometragem
+    /// (registro manual, resultados parciais, chegada pela janela principal, ajuste de tempos).
+    /// </summary>
+    public class TestesDialogos : TesteBase
+    {
+        private readonly List<Form> modais = new List<Form>();
+
+        /// <summary>
+        /// Como Dialogos.Ao, guardando o diálogo para descartá-lo no fim: o código não descarta os
+        /// seus ShowDialog, e no Mono o finalizador de um diálogo com dono já descartado derruba o
+        /// domínio dos testes.
+        /// </summary>
+        private void Ao<T>(Action<T> acao) where T : Form
+        {
+            Dialogos.Ao<T>(f => { modais.Add(f); acao(f); });
+        }
+
+        public override void Dispose()
+        {
+            foreach (Form f in modais)
+                f.Dispose();
+            base.Dispose();
+        }
+
+        /// <summary>Processa a fila de mensagens até a condição valer (ou o prazo acabar).</summary>
+        private static bool Esperar(Func<bool> condicao, int ms = 15000)
+        {
+            var fim = DateTime.Now.AddMilliseconds(ms);
+            while (!condicao() && DateTime.Now < fim)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condicao();
+        }
+
+        /// <summary>
+        /// Clica depois que o tique do vigia termina: dentro do tique o Mono não dispara o timer
+        /// de novo, e uma caixa de mensagem aberta pelo clique ficaria sem resposta.
+        /// </summary>
+        private static void ClicarDepois(Control botao)
+        {
+            botao.BeginInvoke(new Action(() => Clicar(botao)));
+        }
+
+        private static T Abrir<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void RelatorioDeAtletasPorCategoriaESexo()
+        {
+            InserirAtleta("Bruna Costa", "0002", categoria: "Adulto", sexo: "f");
+            InserirAtleta("Carlos Lima", "0003", categoria: "Adulto", sexo: "m");
+            InserirAtleta("Ana Souza", "0001", categoria: "Master", sexo: "f");
+            InserirAtleta("Outra Corrida", "0004", corrida: "02");
+            string txt = Path.Combine(Pasta, "relatorioAtletasCategoriaSexo.txt");
+            string pdf = Path.ChangeExtension(txt, ".pdf");
+            File.Delete(txt);
+            File.Delete(pdf);
+
+            var f = Abrir(new frmCorridaRelAtletas());
+            Clicar(Campo<Button>(f, "btnGerar"));
+            Assert.Equal("Selecione a corrida para gerar o relatório.", Dialogos.Ultima);
+            Campo<ComboBox>(f, "cbCorridas").SelectedItem = "01";
+            Clicar(Campo<Button>(f, "btnGerar"));
+
+            string texto = File.ReadAllText(txt);
+            Assert.Contains("corrida 01", texto);
+            Assert.DoesNotContain("Outra Corrida", texto);
+            Assert.Contains("Total de atletas: 3", texto);
+            // Adulto: masculino antes do feminino; depois Master.
+            int[] ordem = { texto.IndexOf("Adulto"), texto.IndexOf("Carlos Lima"), texto.IndexOf("--- Sexo Feminino ---"),
+                            texto.IndexOf("Bruna Costa"), texto.IndexOf("Master"), texto.IndexOf("Ana Souza") };
+            Assert.True(ordem.All(i => i >= 0) && ordem.SequenceEqual(ordem.OrderBy(i => i)), texto);
+            Assert.True(new FileInfo(pdf).Length > 0);
+        }
+
+        [Fact]
+        public void ConfiguracaoDeEmailSalvaELidaPeloEmailService()
+        {
+            Ao<frmConfigEmail>(c =>
+            {
+                Campo<TextBox>(c, "tbEmail").Text = "prova@local.test";
+                Campo<TextBox>(c, "tbSenha").Text = "segredo123";
+                Campo<TextBox>(c, "tbSmtp").Text = "127.0.0.1";
+                Campo<TextBox>(c, "tbPorta").Text = "2525";
+                Campo<CheckBox>(c, "ckbSSL").Checked = true;
+                ClicarDepois(Campo<Button>(c, "btnSalvar"));
+            });
+            var f = Abrir(new frmInfoUltimaProvaEnvioEmail("0001", "m", ""));
+            Clicar(Campo<Button>(f, "btnConfigEnvioEmail"));
+            // A segunda vez a janela abre com a linha gravada e a regrava: continua uma linha só.
+            string senhaLida = null;
+            Ao<frmConfigEmail>(c =>
+            {
+                senhaLida = Campo<TextBox>(c, "tbSenha").Text;
+                Campo<TextBox>(c, "tbPorta").Text = "2526";
+                ClicarDepois(Campo<Button>(c, "btnSalvar"));
+            });
+            Clicar(Campo<Button>(f, "btnConfigEnvioEmail"));
+
+            Assert.Equal("segredo123", senhaLida);
+            Assert.Equal("Configuração de e-mail salva com sucesso!", Dialogos.Ultima);
+            Assert.Equal(1L, Consultar("SELECT COUNT(*) FROM config_email"));
+            string senhaGravada = (string)Consultar("SELECT senha FROM config_email");
+            Assert.NotEqual("segredo123", senhaGravada);
+            Assert.Equal("segredo123", Criptografia.Descriptografar(senhaGravada));
+            Assert.Equal(1L, Consultar("SELECT ssl FROM config_email"));
+
+            ConfigEmail config = EmailService.ObterConfig();
+            Assert.Equal("prova@local.test", config.Email);
+            Assert.Equal("segredo123", config.Senha);
+            Assert.Equal("127.0.0.1", config.Smtp);
+            Assert.Equal(2526, config.Porta);
+            Assert.True(config.SSL);
+        }
+
+        [Fact]
+        public void UltimaProvaVisualizarGravaArquivoDoAtleta()
+        {
+            InserirAtleta("Ana Souza", "0001", sexo: "f", chegada: "00:41:05", status: 1, prova: "10 km");
+            // O código cola o nome à BaseDirectory; sob o xunit ela vem sem a barra final.
+            string arquivo = AppDomain.CurrentDomain.BaseDirectory + "infoAtleta0001.txt";
+            File.Delete(arquivo);
+
+            var f = Abrir(new frmInfoUltimaProvaEnvioEmail("0001", "f", ""));
+            Clicar(Campo<Button>(f, "btnGerarRelatorio"));
+
+            string texto = File.ReadAllText(arquivo);
+            Assert.Contains("ATLETA ...............: Ana Souza", texto);
+            Assert.Contains("PROVA ................: 10 km", texto);
+            Assert.Contains("TEMPO CHEGADA ........: 00:41:05", texto);
+        }
+
+        [Fact]
+        public void UltimaProvaEnviaResultadoPorEmailPeloServidorLocal()
+        {
+            using (var smtp = new CaixaSmtp())
+            {
+                Executar("INSERT INTO config_email (email, senha, smtp, porta, ssl) VALUES (@p0, @p1, '127.0.0.1', @p2, 0)",
+                    "prova@local.test", Criptografia.Criptografar("segredo"), smtp.Porta);
+                InserirAtleta("Carlos Lima", "0003", chegada: "00:39:50", status: 1, email: "carlos@local.test");
+                InserirAtleta("Davi Rocha", "0004", chegada: "00:38:00", status: 1);
+                InserirAtleta("Sem Chegada", "0005", email: "carlos@local.test");
+
+                var f = Abrir(new frmInfoUltimaProvaEnvioEmail("0003", "m", "carlos@local.test"));
+                Clicar(Campo<Button>(f, "btnEnvioRelatorioEmail"));
+
+                Assert.True(Esperar(() => Dialogos.Mensagens.Any(m => m.StartsWith("Envio finalizado!"))), string.Join(" | ", Dialogos.Mensagens));
+                Assert.Equal("Envio finalizado!\n\nSucesso: 1\nErros: 0", Dialogos.Ultima);
+                // Primeiro o teste da configuração (para o próprio remetente), depois o resultado.
+                Assert.Equal(new[] { "prova@local.test", "carlos@local.test" }, smtp.Destinatarios.ToArray());
+                Assert.Contains("Subject: Resultado da Corrida", smtp.Mensagens[1]);
+            }
+        }
+
+        [Fact]
+        public void UltimaProvaWhatsAppLicenciadoMontaOLinkDoArquivoDoAtleta()
+        {
+            InserirAtleta("Ana Souza", "0001", sexo: "f", chegada: "00:41:05", status: 1);
+            Executar("UPDATE atletas SET telefone='(11) 98765-4321' WHERE numero='0001'");
+            string arquivo = Path.Combine(Pasta, "infoAtleta0001.txt");
+            File.Delete(arquivo);
+            var f = Abrir(new frmInfoUltimaProvaEnvioEmail("0001", "f", ""));
+
+            Clicar(Campo<Button>(f, "btnEnvioWhatsapp"));
+            Assert.False(File.Exists(arquivo));
+
+            Licenciar();
+            // O Mono não abre endereços: Process.Start(link) falha depois de o link ser montado.
+            var erro = Record.Exception(() => Clicar(Campo<Button>(f, "btnEnvioWhatsapp")));
+            Assert.IsType<System.ComponentModel.Win32Exception>(erro?.InnerException);
+            string texto = File.ReadAllText(arquivo);
+            Assert.Contains("POSIÇÃO ..............: 1", texto);
+            Assert.Contains("TELEFONE .............: (11) 98765-4321", texto);
+        }
+
+        [Fact]
+        public void RegistroManualDeChegadaComRecusas()
+        {
+            InserirAtleta("Ana Souza", "0001");
+            var f = Abrir(new frmRegistroManualTempos());
+            var numero = Campo<TextBox>(f, "tbNumero");
+            var tempo = Campo<MaskedTextBox>(f, "mtbTempo");
+            var registrar = Campo<Button>(f, "btnRegistrar");
+
+            numero.Text = "99";
+            tempo.Text = "00:40:00";
+            Clicar(registrar);
+            Assert.Equal("Atleta não informado ou não cadastrado.", Dialogos.Ultima);
+
+            numero.Text = "1";
+            tempo.Text = "25:00:00";
+            Clicar(registrar);
+            Assert.Equal("Tempo inválido. Use o formato hh:mm:ss.", Dialogos.Ultima);
+            Assert.Equal("", Consultar("SELECT chegada FROM atletas WHERE numero='0001'"));
+
+            tempo.Text = "00:40:12";
+            Clicar(registrar);
+            Assert.Equal("00:40:12", Consultar("SELECT chegada FROM atletas WHERE numero='0001'"));
+            Assert.Equal(1L, Consultar("SELECT status FROM atletas WHERE numero='0001'"));
+        }
+
+        [Fact]
+        public void ResultadosParciaisListamQuemChegouEAtualizam()
+        {
+            InserirAtleta("Ana Souza", "0001", chegada: "00:41:05", status: 1);
+            InserirAtleta("Carlos Lima", "0003");
+            var f = Abrir(new frmResultadosParciais());
+            var grade = Campo<DataGridView>(f, "dgvResultados");
+
+            Assert.Same(f, Application.OpenForms["ResultadosParciais"]);
+            Assert.Equal(new[] { "Ana Souza" }, grade.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Nome"].Value.ToString()));
+
+            // Quem chega com a janela aberta entra na ordem de chegada no próximo tique.
+            Executar("UPDATE atletas SET chegada='00:39:50', status=1 WHERE numero='0003'");
+            Assert.True(Esperar(() => grade.Rows.Count == 2, 8000));
+            Assert.Equal("Carlos Lima", grade.Rows[0].Cells["Nome"].Value);
+        }
+
+        /// <summary>Servidor SMTP mínimo em 127.0.0.1: aceita tudo e guarda destinatários e mensagens.</summary>
+        private sealed class CaixaSmtp : IDisposable
+        {
+            private readonly TcpListener escuta = new TcpListener(IPAddress.Loopback, 0);
+            public readonly List<string> Destinatarios = new List<string>();
+            public readonly List<string> Mensagens = new List<string>();
+            public int Porta => ((IPEndPoint)escuta.LocalEndpoint).Port;
+
+            public CaixaSmtp()
+            {
+                escuta.Start();
+                new Thread(Atender) { IsBackground = true }.Start();
+            }
+
+            private void Atender()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient cliente = escuta.AcceptTcpClient())
+                        using (var leitor = new StreamReader(cliente.GetStream()))
+                        using (var escritor = new StreamWriter(cliente.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                        {
+                            escritor.WriteLine("220 local");
+                            string linha;
+                            while ((linha = leitor.ReadLine()) != null)
+                            {
+                                string comando = linha.ToUpperInvariant();
+                                if (comando.StartsWith("QUIT")) { escritor.WriteLine("221 fim"); break; }
+                                if (comando.StartsWith("RCPT TO:"))
+                                    lock (Destinatarios) Destinatarios.Add(linha.Substring(8).Trim(' ', '<', '>'));
+                                if (comando.StartsWith("DATA"))
+                                {
+                                    escritor.WriteLine("354 envie");
+                                    var corpo = new System.Text.StringBuilder();
+                                    while ((linha = leitor.ReadLine()) != null && linha != ".")
+                                        corpo.AppendLine(linha);
+                                    lock (Mensagens) Mensagens.Add(corpo.ToString());
+                                }
+                                escritor.WriteLine("250 ok");
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // Fim da escuta.
+                }
+            }
+
+            public void Dispose()
+            {
+                escuta.Stop();
+            }
+        }
+    }
+}
