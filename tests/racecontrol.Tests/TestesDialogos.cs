@@ -63,6 +63,128 @@ namespace racecontrol.Tests
             return form;
         }
 
+        /// <summary>Abre a janela principal como o programa (o Recados da abertura é fechado pelo vigia).</summary>
+        private static Principal AbrirPrincipal()
+        {
+            // A mensagem online não sai desta máquina: o proxy é uma porta fechada local.
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            Executar("INSERT INTO categorias VALUES('Geral')");
+            Executar("INSERT INTO equipes VALUES('Equipe A')");
+            Executar("INSERT INTO provas VALUES('5 km')");
+            return Abrir(new Principal());
+        }
+
+        private static void Selecionar(DataGridView grade, int linha)
+        {
+            grade.CurrentCell = grade.Rows[linha].Cells[0];
+            Application.DoEvents();
+        }
+
+        private static List<string> Nomes(DataGridView grade) =>
+            grade.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToList();
+
+        [Fact]
+        public void ClonarAtletaLicenciadoEntraNaListaDaCorrida()
+        {
+            InserirAtleta("Ana Souza", "0001", categoria: "Geral", equipe: "Equipe A", prova: "5 km");
+            Principal p = AbrirPrincipal();
+            Selecionar(Campo<DataGridView>(p, "dgvAtletas"), 0);
+            Licenciar();
+
+            // Fechada sem confirmar, a janela devolve o número vazio e nada é clonado.
+            Ao<CloneNumeroAtleta>(c => { c.tbNumero.Text = "8"; c.Close(); });
+            Clicar(Campo<Button>(p, "btnClonarAtleta"));
+            Assert.Equal(1L, Consultar("SELECT COUNT(*) FROM atletas"));
+
+            Ao<CloneNumeroAtleta>(c => { c.tbNumero.Text = "7"; Clicar(Campo<Button>(c, "btnConfirmar")); });
+            Clicar(Campo<Button>(p, "btnClonarAtleta"));
+
+            Assert.Equal("Atleta clonado com sucesso!", Dialogos.Ultima);
+            Assert.Equal("Ana Souza|01|s", Consultar("SELECT nome || '|' || corrida || '|' || ativo FROM atletas WHERE numero='0007'"));
+            Assert.Equal(new[] { "Ana Souza", "Ana Souza" }, Nomes(Campo<DataGridView>(p, "dgvProva01")));
+        }
+
+        [Fact]
+        public void ChegadaPeloNumeroNaCorridaIniciada()
+        {
+            InserirAtleta("Ana Souza", "0001");
+            InserirAtleta("Bruna Costa", "0002");
+            Principal p = AbrirPrincipal();
+            Clicar(Campo<Button>(p, "btnIniciarPararProva01"));
+            var emCurso = Campo<DataGridView>(p, "dgvAtletasCorrida");
+            Assert.Equal(new[] { "Ana Souza", "Bruna Costa" }, Nomes(emCurso));
+
+            Campo<TextBox>(p, "tbNumCorrida").Text = "1";
+            Clicar(Campo<Button>(p, "btnChegada"));
+
+            string chegada = (string)Consultar("SELECT chegada FROM atletas WHERE numero='0001'");
+            Assert.Matches(@"^\d\d:\d\d:\d\d$", chegada);
+            Assert.Equal(1L, Consultar("SELECT status FROM atletas WHERE numero='0001'"));
+            Assert.Equal("Ana Souza (0001): " + chegada, Campo<Label>(p, "lbParcial").Text);
+            Assert.Equal(new[] { "Bruna Costa" }, Nomes(emCurso));
+        }
+
+        [Fact]
+        public void ChegadaRecusada_DesconhecidoJaRegistradoInativoECorridaParada()
+        {
+            InserirAtleta("Ana Souza", "0001");
+            InserirAtleta("Bruna Costa", "0002");
+            InserirAtleta("Caio Inativo", "0003", ativo: "n");
+            InserirAtleta("Davi Rocha", "0004", corrida: "02");
+            Principal p = AbrirPrincipal();
+            Clicar(Campo<Button>(p, "btnIniciarPararProva01"));
+            var numero = Campo<TextBox>(p, "tbNumCorrida");
+            numero.Text = "1";
+            Clicar(Campo<Button>(p, "btnChegada"));
+            string chegada = (string)Consultar("SELECT chegada FROM atletas WHERE numero='0001'");
+
+            var recusas = new Dictionary<string, string>
+            {
+                { "9", "ATLETA NÃO INFORMADO OU CADASTRADO! " },
+                { "1", "ATLETA JÁ REGISTRADO! " },
+                { "3", "ATLETA NÃO ATIVO! " },
+                { "4", "O ATLETA NÃO ESTÁ PARTICIPANDO DE CORRIDAS!" },
+            };
+            foreach (var r in recusas)
+            {
+                numero.Text = r.Key;
+                Clicar(Campo<Button>(p, "btnChegada"));
+                Assert.Equal(r.Value, Campo<Label>(p, "lbParcial").Text);
+                Assert.Equal("???", Campo<Label>(p, "lbNumAtleta").Text);
+            }
+
+            Assert.Equal("1", Campo<Label>(p, "lbQtdeAtletasReg").Text);
+            Assert.Equal(chegada, Consultar("SELECT chegada FROM atletas WHERE numero='0001'"));
+            Assert.Equal(1L, Consultar("SELECT COUNT(*) FROM atletas WHERE chegada <> ''"));
+        }
+
+        [Fact]
+        public void AjusteDeTemposDeUmAtletaEDeUmaCorrida()
+        {
+            InserirAtleta("Ana Souza", "0001", chegada: "00:40:00", status: 1);
+            InserirAtleta("Bruna Costa", "0002", chegada: "00:45:00", status: 1);
+            InserirAtleta("Sem Chegada", "0003");
+            InserirAtleta("Outra Corrida", "0004", corrida: "02", chegada: "00:50:00", status: 1);
+            var f = Abrir(new AjusteTempos());
+            var tempo = Campo<MaskedTextBox>(f, "mtbTempo");
+
+            Campo<RadioButton>(f, "rbAtleta").Checked = true;
+            f.tbNumero.Text = "0001";
+            tempo.Text = "00:01:30";
+            Clicar(Campo<Button>(f, "btnConfirmar"));
+            Assert.Equal("Tempo acrescentado com sucesso!", Dialogos.Ultima);
+            Assert.Equal("00:41:30", Consultar("SELECT chegada FROM atletas WHERE numero='0001'"));
+
+            Campo<RadioButton>(f, "rbCorridas").Checked = true;
+            Campo<ComboBox>(f, "cbCorridas").SelectedItem = "01";
+            Campo<RadioButton>(f, "rbSubtrair").Checked = true;
+            tempo.Text = "00:05:00";
+            Clicar(Campo<Button>(f, "btnConfirmar"));
+            Assert.Equal("Tempos subtraídos com sucesso!", Dialogos.Ultima);
+            Assert.Equal("00:36:30|00:40:00||00:50:00",
+                Consultar("SELECT group_concat(chegada, '|') FROM (SELECT chegada FROM atletas ORDER BY numero)"));
+        }
+
         [Fact]
         public void RelatorioDeAtletasPorCategoriaESexo()
         {
@@ -160,10 +282,23 @@ namespace racecontrol.Tests
                 InserirAtleta("Davi Rocha", "0004", chegada: "00:38:00", status: 1);
                 InserirAtleta("Sem Chegada", "0005", email: "carlos@local.test");
 
-                var f = Abrir(new frmInfoUltimaProvaEnvioEmail("0003", "m", "carlos@local.test"));
-                Clicar(Campo<Button>(f, "btnEnvioRelatorioEmail"));
+                // Pela janela principal: o botão abre a janela do atleta escolhido (número, sexo, e-mail).
+                Principal p = AbrirPrincipal();
+                Selecionar(Campo<DataGridView>(p, "dgvAtletas"), 0);
+                var fim = DateTime.Now.AddSeconds(20);
+                var fechar = new System.Windows.Forms.Timer { Interval = 100 };
+                Ao<frmInfoUltimaProvaEnvioEmail>(w =>
+                {
+                    fechar.Tick += (s, e) =>
+                    {
+                        if (Dialogos.Mensagens.Any(m => m.StartsWith("Envio")) || DateTime.Now > fim) { fechar.Stop(); w.Close(); }
+                    };
+                    fechar.Start();
+                    ClicarDepois(Campo<Button>(w, "btnEnvioRelatorioEmail"));
+                });
+                Clicar(Campo<Button>(p, "btnInfoUltimaProvaEnvio"));
+                fechar.Dispose();
 
-                Assert.True(Esperar(() => Dialogos.Mensagens.Any(m => m.StartsWith("Envio finalizado!"))), string.Join(" | ", Dialogos.Mensagens));
                 Assert.Equal("Envio finalizado!\n\nSucesso: 1\nErros: 0", Dialogos.Ultima);
                 // Primeiro o teste da configuração (para o próprio remetente), depois o resultado.
                 Assert.Equal(new[] { "prova@local.test", "carlos@local.test" }, smtp.Destinatarios.ToArray());
