@@ -258,7 +258,7 @@ namespace racecontrol.Tests
         public void UltimaProvaVisualizarGravaArquivoDoAtleta()
         {
             InserirAtleta("Ana Souza", "0001", sexo: "f", chegada: "00:41:05", status: 1, prova: "10 km");
-            // O código cola o nome à BaseDirectory; sob o xunit ela vem sem a barra final.
+            // O código cola o nome à BaseDirectory (num exe ela termina com a barra).
             string arquivo = AppDomain.CurrentDomain.BaseDirectory + "infoAtleta0001.txt";
             File.Delete(arquivo);
 
@@ -302,7 +302,13 @@ namespace racecontrol.Tests
                 Assert.Equal("Envio finalizado!\n\nSucesso: 1\nErros: 0", Dialogos.Ultima);
                 // Primeiro o teste da configuração (para o próprio remetente), depois o resultado.
                 Assert.Equal(new[] { "prova@local.test", "carlos@local.test" }, smtp.Destinatarios.ToArray());
-                Assert.Contains("Subject: Resultado da Corrida", smtp.Mensagens[1]);
+                string mensagem = smtp.Mensagens[1];
+                Assert.Contains("Subject: Resultado da Corrida", mensagem);
+                Assert.Contains("Content-Type: text/html", mensagem);
+                string html = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mensagem.Substring(mensagem.IndexOf(Environment.NewLine + Environment.NewLine))));
+                Assert.Contains("Carlos Lima", html);
+                Assert.Contains("<td>00:39:50</td>", html);
+                Assert.Contains("2º Lugar", html);
             }
         }
 
