@@ -287,7 +287,7 @@ namespace racecontrol.Tests
         public void Premiacao_PdfPorEmailParaCadaAtletaComEndereco()
         {
             Atletas();
-            using (var smtp = new ServidorSmtp())
+            using (var smtp = new CaixaSmtp())
             {
                 Executar("INSERT INTO config_email VALUES(1, 'org@corrida.example', '', '127.0.0.1', @p0, 0)", smtp.Porta);
                 var f = new frmMessageBox("01", "2");
@@ -304,8 +304,8 @@ namespace racecontrol.Tests
 
                 Assert.Equal("Envio finalizado!\n\nSucesso: 2\nErros: 0", Dialogos.Ultima);
                 Assert.Equal(new[] { "org@corrida.example", "carlos@corrida.example", "ana@corrida.example" }, smtp.Destinatarios);
-                Assert.Contains("resultadoCorrida.pdf", smtp.Dados[1]);
-                Assert.Equal(3, smtp.Dados.Count);
+                Assert.Contains("resultadoCorrida.pdf", smtp.Mensagens[1]);
+                Assert.Equal(3, smtp.Mensagens.Count);
                 Assert.Equal("Envio concluído!", Campo<Label>(f, "lblStatusEnvio").Text);
             }
         }
@@ -427,72 +427,6 @@ namespace racecontrol.Tests
             Assert.Equal(1L, Consultar("SELECT COUNT(*) FROM categorias WHERE descricao='Sub20'"));
             Assert.Equal(2L, Consultar("SELECT COUNT(*) FROM equipes"));
             Assert.Equal("5 km,10 km", Consultar("SELECT group_concat(descricao) FROM provas"));
-        }
-
-        /// <summary>Servidor SMTP mínimo em 127.0.0.1: aceita tudo e guarda destinatários e mensagens.</summary>
-        private sealed class ServidorSmtp : IDisposable
-        {
-            private readonly TcpListener escuta = new TcpListener(IPAddress.Loopback, 0);
-            public readonly List<string> Destinatarios = new List<string>();
-            public readonly List<string> Dados = new List<string>();
-
-            public int Porta => ((IPEndPoint)escuta.LocalEndpoint).Port;
-
-            public ServidorSmtp()
-            {
-                escuta.Start();
-                new Thread(Atender) { IsBackground = true }.Start();
-            }
-
-            private void Atender()
-            {
-                try
-                {
-                    while (true)
-                    {
-                        using (TcpClient cliente = escuta.AcceptTcpClient())
-                        {
-                            var leitor = new StreamReader(cliente.GetStream());
-                            var escritor = new StreamWriter(cliente.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
-                            escritor.WriteLine("220 teste");
-                            string linha;
-                            while ((linha = leitor.ReadLine()) != null)
-                            {
-                                string comando = linha.ToUpperInvariant();
-                                if (comando.StartsWith("DATA"))
-                                {
-                                    escritor.WriteLine("354 fim com .");
-                                    var sb = new StringBuilder();
-                                    while ((linha = leitor.ReadLine()) != null && linha != ".")
-                                        sb.AppendLine(linha);
-                                    lock (Dados) Dados.Add(sb.ToString());
-                                    escritor.WriteLine("250 ok");
-                                }
-                                else if (comando.StartsWith("RCPT"))
-                                {
-                                    lock (Destinatarios) Destinatarios.Add(linha.Substring(linha.IndexOf(':') + 1).Trim(' ', '<', '>'));
-                                    escritor.WriteLine("250 ok");
-                                }
-                                else if (comando.StartsWith("QUIT"))
-                                {
-                                    escritor.WriteLine("221 tchau");
-                                    break;
-                                }
-                                else
-                                    escritor.WriteLine("250 ok");
-                            }
-                        }
-                    }
-                }
-                catch (Exception)
-                {
-                }
-            }
-
-            public void Dispose()
-            {
-                escuta.Stop();
-            }
         }
     }
 }
