@@ -4,6 +4,7 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -41,6 +42,8 @@ namespace racecontrol.Tests
             SQLiteConnection.ClearAllPools();
             File.Copy(Path.Combine(Pasta, "racecontrol_db.original"), Path.Combine(Pasta, "racecontrol_db.db"), true);
             Dialogos = new Dialogos();
+            // A mensagem online da abertura (updates.example) não sai desta máquina: o proxy é uma porta fechada local.
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
         }
 
         /// <summary>Marca a sessão como licenciada (só para o teste que chama).</summary>
@@ -179,10 +182,16 @@ namespace racecontrol.Tests
             }
         }
 
+        /// <summary>
+        /// Descarta também os diálogos tratados: o código não descarta os seus ShowDialog, e no Mono
+        /// o finalizador de um diálogo cujo dono já foi descartado derruba o runner no fim.
+        /// </summary>
         public void Dispose()
         {
             timer.Stop();
             timer.Dispose();
+            foreach (Form f in tratados)
+                f.Dispose();
         }
     }
 }

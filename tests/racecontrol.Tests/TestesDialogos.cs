@@ -16,25 +16,6 @@ namespace racecontrol.Tests
     /// </summary>
     public class TestesDialogos : TesteBase
     {
-        private readonly List<Form> modais = new List<Form>();
-
-        /// <summary>
-        /// Como Dialogos.Ao, guardando o diálogo para descartá-lo no fim: o código não descarta os
-        /// seus ShowDialog, e no Mono o finalizador de um diálogo com dono já descartado derruba o
-        /// domínio dos testes.
-        /// </summary>
-        private void Ao<T>(Action<T> acao) where T : Form
-        {
-            Dialogos.Ao<T>(f => { modais.Add(f); acao(f); });
-        }
-
-        public override void Dispose()
-        {
-            foreach (Form f in modais)
-                f.Dispose();
-            base.Dispose();
-        }
-
         /// <summary>Processa a fila de mensagens até a condição valer (ou o prazo acabar).</summary>
         private static bool Esperar(Func<bool> condicao, int ms = 15000)
         {
@@ -66,8 +47,6 @@ namespace racecontrol.Tests
         /// <summary>Abre a janela principal como o programa (o Recados da abertura é fechado pelo vigia).</summary>
         private static Principal AbrirPrincipal()
         {
-            // A mensagem online não sai desta máquina: o proxy é uma porta fechada local.
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
             Executar("INSERT INTO categorias VALUES('Geral')");
             Executar("INSERT INTO equipes VALUES('Equipe A')");
             Executar("INSERT INTO provas VALUES('5 km')");
@@ -92,11 +71,11 @@ namespace racecontrol.Tests
             Licenciar();
 
             // Fechada sem confirmar, a janela devolve o número vazio e nada é clonado.
-            Ao<CloneNumeroAtleta>(c => { c.tbNumero.Text = "8"; c.Close(); });
+            Dialogos.Ao<CloneNumeroAtleta>(c => { c.tbNumero.Text = "8"; c.Close(); });
             Clicar(Campo<Button>(p, "btnClonarAtleta"));
             Assert.Equal(1L, Consultar("SELECT COUNT(*) FROM atletas"));
 
-            Ao<CloneNumeroAtleta>(c => { c.tbNumero.Text = "7"; Clicar(Campo<Button>(c, "btnConfirmar")); });
+            Dialogos.Ao<CloneNumeroAtleta>(c => { c.tbNumero.Text = "7"; Clicar(Campo<Button>(c, "btnConfirmar")); });
             Clicar(Campo<Button>(p, "btnClonarAtleta"));
 
             Assert.Equal("Atleta clonado com sucesso!", Dialogos.Ultima);
@@ -217,7 +196,7 @@ namespace racecontrol.Tests
         [Fact]
         public void ConfiguracaoDeEmailSalvaELidaPeloEmailService()
         {
-            Ao<frmConfigEmail>(c =>
+            Dialogos.Ao<frmConfigEmail>(c =>
             {
                 Campo<TextBox>(c, "tbEmail").Text = "prova@local.test";
                 Campo<TextBox>(c, "tbSenha").Text = "segredo123";
@@ -230,7 +209,7 @@ namespace racecontrol.Tests
             Clicar(Campo<Button>(f, "btnConfigEnvioEmail"));
             // A segunda vez a janela abre com a linha gravada e a regrava: continua uma linha só.
             string senhaLida = null;
-            Ao<frmConfigEmail>(c =>
+            Dialogos.Ao<frmConfigEmail>(c =>
             {
                 senhaLida = Campo<TextBox>(c, "tbSenha").Text;
                 Campo<TextBox>(c, "tbPorta").Text = "2526";
@@ -287,7 +266,7 @@ namespace racecontrol.Tests
                 Selecionar(Campo<DataGridView>(p, "dgvAtletas"), 0);
                 var fim = DateTime.Now.AddSeconds(20);
                 var fechar = new System.Windows.Forms.Timer { Interval = 100 };
-                Ao<frmInfoUltimaProvaEnvioEmail>(w =>
+                Dialogos.Ao<frmInfoUltimaProvaEnvioEmail>(w =>
                 {
                     fechar.Tick += (s, e) =>
                     {

@@ -16,25 +16,11 @@ namespace racecontrol.Tests
     {
         public TestesPrincipal()
         {
-            // A mensagem online (updates.example) não sai desta máquina: o proxy é uma porta fechada local.
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
             Executar("INSERT INTO categorias VALUES('Geral')");
             Executar("INSERT INTO categorias VALUES('Master')");
             Executar("INSERT INTO equipes VALUES('Equipe A')");
             Executar("INSERT INTO provas VALUES('5 km')");
             Executar("INSERT INTO provas VALUES('10 km')");
-        }
-
-        /// <summary>
-        /// Descarta os diálogos que o vigia tratou: no Mono, um diálogo não descartado que o
-        /// finalizador recolhe no fim do processo refaz o layout do dono já descartado e derruba o runner.
-        /// </summary>
-        public override void Dispose()
-        {
-            var tratados = (HashSet<Form>)typeof(Dialogos).GetField("tratados", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialogos);
-            foreach (Form d in tratados.ToList())
-                d.Dispose();
-            base.Dispose();
         }
 
         /// <summary>Abre a janela como o programa: Show dispara o Load, que mostra o Recados (fechado pelo vigia).</summary>

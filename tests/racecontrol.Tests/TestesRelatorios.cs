@@ -21,12 +21,6 @@ namespace racecontrol.Tests
     /// </summary>
     public class TestesRelatorios : TesteBase
     {
-        public TestesRelatorios()
-        {
-            // A mensagem online da abertura não sai desta máquina: o proxy é uma porta fechada local.
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-        }
-
         private static string Arquivo(string nome)
         {
             return Path.Combine(Pasta, nome);
