@@ -116,7 +116,8 @@ namespace racecontrol.Tests
     /// <summary>
     /// Vigia das janelas modais: a cada 50 ms procura formulários modais ainda não tratados.
     /// Caixas de mensagem têm o texto guardado e recebem a resposta em <see cref="Resposta"/>
-    /// (ou OK); outros diálogos são passados à ação registrada para o seu tipo, ou fechados.
+    /// (ou OK); outros diálogos são passados à ação registrada para o seu tipo (fora do tique, para
+    /// que as caixas que a ação abrir também sejam respondidas), ou fechados.
     /// </summary>
     public sealed class Dialogos : IDisposable
     {
@@ -144,8 +145,9 @@ namespace racecontrol.Tests
 
         /// <summary>
         /// Responde os OpenFileDialog/SaveFileDialog com o arquivo dado. No Mono o diálogo
-        /// é um CommonDialog+DialogForm (tipo não público): o nome vai na caixa do arquivo do
-        /// FileDialog dono e o botão Abrir/Salvar é clicado.
+        /// é um CommonDialog+DialogForm (tipo não público): a pasta e o nome vão para o FileDialog
+        /// dono (sem isso ele parte da última pasta guardada em ~/.mono, ou de uma Desktop que
+        /// pode não existir) e o botão Abrir/Salvar é clicado; se o diálogo não fechar, é fechado.
         /// </summary>
         public void AoDialogoDeArquivo(string caminho)
         {
@@ -155,8 +157,11 @@ namespace racecontrol.Tests
                 object dono = tipo.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                 FieldInfo caixa = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
                 FieldInfo botao = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
+                typeof(FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dono, new object[] { caminho });
                 ((ComboBox)caixa.GetValue(dono)).Text = caminho;
                 ((Button)botao.GetValue(dono)).PerformClick();
+                if (f.Visible)
+                    f.Close();
             };
         }
 
@@ -176,7 +181,7 @@ namespace racecontrol.Tests
                 }
                 Abertos.Add(f.GetType().Name);
                 if (acoes.TryGetValue(f.GetType(), out Action<Form> acao))
-                    acao(f);
+                    f.BeginInvoke(acao, f);
                 else
                     f.Close();
             }
