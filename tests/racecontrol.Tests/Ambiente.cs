@@ -155,10 +155,8 @@ namespace racecontrol.Tests
             acoes[tipo] = f =>
             {
                 object dono = tipo.GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-                FieldInfo caixa = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
                 FieldInfo botao = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
                 typeof(FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dono, new object[] { caminho });
-                ((ComboBox)caixa.GetValue(dono)).Text = caminho;
                 ((Button)botao.GetValue(dono)).PerformClick();
                 if (f.Visible)
                     f.Close();
