@@ -9,6 +9,7 @@ namespace Microsoft.Office.Interop.Excel
     /// Any argument after Filename can be omitted to keep Excel's default.
     /// </summary>
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [DefaultMember("_Default")]
     [Guid("000208DB-0000-0000-C000-000000000046")]
     [TypeIdentifier]

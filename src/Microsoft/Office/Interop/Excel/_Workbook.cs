@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 namespace Microsoft.Office.Interop.Excel
 {
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("000208DA-0000-0000-C000-000000000046")]
     [TypeIdentifier]
     public interface _Workbook
