@@ -359,7 +359,6 @@ namespace racecontrol {
                     lblTempo.Text = lbCronometroC01.Text;
                     ++vp;
                     lbParcial.ForeColor = Color.Blue;
-                    lbCorridaReg.Text = aux.verificaCorrida(tbNumCorrida.Text);
                     filtroCorrida = "corrida='01'";
                     break;
                 case "02":
@@ -406,6 +405,7 @@ namespace racecontrol {
                 lbParcial.Text   = aux.verificaRegistros(tbNumCorrida.Text) + " (" + tbNumCorrida.Text + "): " + lblTempo.Text;
                 lbNumAtleta.Text = tbNumCorrida.Text;
                 lbProvaReg.Text  = aux.verificaProva(tbNumCorrida.Text);
+                lbCorridaReg.Text = numeroCorrida;
                 string tempo     = lblTempo.Text;
                 gravaTempoBD(tbNumCorrida.Text, tempo, filtroCorrida, sw);
                 // Clearing the box readies it for the next bib number.

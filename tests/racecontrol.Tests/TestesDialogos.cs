@@ -88,10 +88,12 @@ namespace racecontrol.Tests
         {
             InserirAtleta("Ana Souza", "0001");
             InserirAtleta("Bruna Costa", "0002");
+            InserirAtleta("Carla Dias", "0003", corrida: "02");
             Principal p = AbrirPrincipal();
             Clicar(Campo<Button>(p, "btnIniciarPararProva01"));
             var emCurso = Campo<DataGridView>(p, "dgvAtletasCorrida");
             Assert.Equal(new[] { "Ana Souza", "Bruna Costa" }, Nomes(emCurso));
+            Clicar(Campo<Button>(p, "btnIniciarPararProva02"));
 
             Campo<TextBox>(p, "tbNumCorrida").Text = "1";
             Clicar(Campo<Button>(p, "btnChegada"));
@@ -101,6 +103,11 @@ namespace racecontrol.Tests
             Assert.Equal(1L, Consultar("SELECT status FROM atletas WHERE numero='0001'"));
             Assert.Equal("Ana Souza (0001): " + chegada, Campo<Label>(p, "lbParcial").Text);
             Assert.Equal(new[] { "Bruna Costa" }, Nomes(emCurso));
+
+            // Quem chega da corrida 02 mostra a sua corrida.
+            Campo<TextBox>(p, "tbNumCorrida").Text = "3";
+            Clicar(Campo<Button>(p, "btnChegada"));
+            Assert.Equal("02", Campo<Label>(p, "lbCorridaReg").Text);
         }
 
         [Fact]
