@@ -713,11 +713,12 @@ namespace racecontrol
         }
 
         /// <summary>
-        /// Groups 02 to N are shown and the rest hidden, and the grid lists active athletes of
+        /// Groups 01 to N are shown and the rest hidden, and the grid lists active athletes of
         /// races 01 to N.
         /// </summary>
         private void cbQtdeCorridas_SelectedIndexChanged(object sender, EventArgs e)
         {
+            gbCorrida01.Visible = cbQtdeCorridas.Text != "";
             switch (cbQtdeCorridas.Text)
             {
                 case "":

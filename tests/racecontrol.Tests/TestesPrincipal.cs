@@ -267,8 +267,10 @@ namespace racecontrol.Tests
             InserirAtleta("Caio", "0003", corrida: "03");
             Principal f = Abrir();
             C<TabControl>(f, "tcAtletas").SelectedTab = C<TabPage>(f, "tpCorridas");
+            C<ComboBox>(f, "cbQtdeCorridas").SelectedItem = "";
             C<ComboBox>(f, "cbQtdeCorridas").SelectedItem = "02";
             Application.DoEvents();
+            Assert.True(C<GroupBox>(f, "gbCorrida01").Visible);
             Assert.True(C<GroupBox>(f, "gbCorrida02").Visible);
             Assert.False(C<GroupBox>(f, "gbCorrida03").Visible);
             Button todas = C<Button>(f, "btnIniciarTodasProvas");
