@@ -352,6 +352,8 @@ namespace racecontrol
 
                         sb.AppendLine("--- Sexo Feminino ---");
                         sb.AppendLine("");
+                        // No group yet: the first female group gets its heading and its count starts at 1.
+                        prova = null;
 
                         // Escreve a informação dentro do arquivo
                         sb.AppendLine("Pos.".PadRight(maxPos) + "Tempo".PadRight(maxTempo) + "Núm.".PadRight(maxNumCorrida) +
@@ -570,6 +572,8 @@ namespace racecontrol
                         sb.AppendLine("");
                         sb.AppendLine("--- Sexo Feminino ---");
                         sb.AppendLine("");
+                        // No group yet: the first female group gets its heading and its count starts at 1.
+                        prova = null;
                         // Escreve a informação dentro do arquivo
                         sb.AppendLine("Pos.".PadRight(maxPos) + "Tempo".PadRight(maxTempo) + "Núm.".PadRight(maxNumCorrida) +
                                       "Nome".PadRight(maxAtleta) + "Pace".PadLeft(padRightPace));

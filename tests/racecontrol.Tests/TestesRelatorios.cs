@@ -170,6 +170,11 @@ namespace racecontrol.Tests
             Assert.Contains("--- Sexo Feminino ---", Ler("resultadoCorridaCategoriasPorSexo.txt"));
             Assert.Contains("Prova: 5 km", Ler("resultadoCorridaPorProvaEPorSexo.txt"));
 
+            // Os 5 km dos dois sexos: as mulheres têm o título da prova e contam do 1º.
+            string[] porProva = File.ReadAllLines(Arquivo("resultadoCorridaPorProvaEPorSexo.txt"));
+            int feminino = Array.IndexOf(porProva, "--- Sexo Feminino ---");
+            Assert.Equal(new[] { "", "5 km", "", Linha("1º", "00:25:00", "0011", "Ana", "   05:00") }, porProva.Skip(feminino + 4).Take(4));
+
             string[] linhas = File.ReadAllLines(Arquivo("resultadoCorridaTodasCategorias.txt"));
             Assert.Equal("Classificação por Categorias - corrida 01 (Corrida Teste)", linhas[0]);
             Assert.Equal(new[]
