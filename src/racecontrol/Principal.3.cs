@@ -192,7 +192,6 @@ namespace racecontrol
             var VCorr = corrida;
             string[] numCategoriasMasc = aux.preencheVetorCategoriasHabilitadasMasc(numCategoriasGeral,VCorr);
             int quantCat = 0;
-            int posCat = 0;
             string posicao2;
             try
             {
@@ -230,7 +229,6 @@ namespace racecontrol
                                 if (rdMasc["categoria"].ToString() != categoria)
                                 {
                                     quantCat = 1;
-                                    posCat++;
                                     categoria = rdMasc["categoria"].ToString();
                                     strResCampeonato.AppendLine("");
                                 }
