@@ -397,7 +397,7 @@ namespace racecontrol
                     MessageBoxIcon.Warning);
             else
             {
-                if (rbClassCat.Checked == true && sexoCat == "a")
+                if (rbClassCat.Checked == true && sexoCat == "a" && cbCategoriaClass.Text != "Todas")
                 {
                     GeraResultadoCorrida("SELECT nome, numero, chegada, equipe FROM atletas WHERE categoria='" + EscapaSql(cbCategoriaClass.Text) + "' AND prova='" + EscapaSql(provaCat) + "' AND corrida='" + EscapaSql(corridaCat) + "' AND chegada <>'' AND desclassificado <> 's' ORDER BY chegada", "Classificação por categoria - " + cbCategoriaClass.Text, cbPremiacaoCorrida.Text);
 

@@ -149,6 +149,16 @@ namespace racecontrol.Tests
             Assert.Equal(Linha("1º", "00:22:00", "0003", "Diego", "Equipe A".PadRight(30) + "   04:24"), linhas[5]);
             Assert.Equal(Linha("2º", "00:24:00", "0005", "Fábio", "Equipe A".PadRight(30) + "   04:48"), linhas[6]);
             Assert.Equal(7, linhas.Length);
+
+            // "Todas" com os dois sexos: todos os que chegaram, de todas as categorias.
+            cbCategoriaClass.SelectedIndex = cbCategoriaClass.FindStringExact("Todas");
+            Clicar(Campo<Button>(f, "btnExpResultados"));
+
+            linhas = File.ReadAllLines(Arquivo("resultadoCorrida.txt"));
+            Assert.Equal("Classificação por categoria (Todas) (Corrida Teste)", linhas[0]);
+            Assert.Equal(Linha("1º", "00:20:00", "0001", "Carlos", "Equipe A".PadRight(30) + "   04:00"), linhas[5]);
+            Assert.Equal(Linha("9º", "00:28:00", "0014", "Dora", "Equipe A".PadRight(30) + "   05:36"), linhas[13]);
+            Assert.Equal(14, linhas.Length);
         }
 
         [Fact]
