@@ -46,9 +46,9 @@ namespace racecontrol {
                 // Any state other than rbMasc checked is stored as "f".
                 string sexo; if (rbMasc.Checked) { sexo="m"; } else { sexo="f"; }
                 cmd.Parameters.AddWithValue("@sexo",         sexo);
-                // Saving always writes status 0. An edited athlete who had already finished is
-                // therefore treated as still on course by btnChegada_Click.
-                cmd.Parameters.AddWithValue("@status",       0);
+                // The athlete's current status is written back, so editing one who has already
+                // finished keeps the finish (1) and does not put the athlete back on course.
+                cmd.Parameters.AddWithValue("@status",       aux.verificaStatus(tbNumero.Text));
                 cmd.Parameters.AddWithValue("@equipe",       cbEquipe.Text);
                 cmd.Parameters.AddWithValue("@prova",        cbProva.Text);
                 cmd.Parameters.AddWithValue("@email",        tbEmail.Text);

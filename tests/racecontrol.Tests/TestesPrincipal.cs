@@ -133,7 +133,7 @@ namespace racecontrol.Tests
         public void EditarAtleta_PelaLinhaEscolhida()
         {
             InserirAtleta("Ana", "0001");
-            InserirAtleta("Carla", "0002", sexo: "f");
+            InserirAtleta("Carla", "0002", sexo: "f", chegada: "00:30:00", status: 1);
             Principal f = Abrir();
             Selecionar(C<DataGridView>(f, "dgvAtletas"), 1);
             Assert.Equal("0002", C<TextBox>(f, "tbNumero").Text);
@@ -147,7 +147,8 @@ namespace racecontrol.Tests
             Clicar(C<Button>(f, "btnAtualizar"));
 
             Assert.Equal("Atleta atualizado com sucesso!", Dialogos.Ultima);
-            Assert.Equal("Carla Souza|Master|f", Consultar("SELECT nome || '|' || categoria || '|' || sexo FROM atletas WHERE numero='0002'"));
+            // Quem já chegou continua chegado depois de editado.
+            Assert.Equal("Carla Souza|Master|f|1", Consultar("SELECT nome || '|' || categoria || '|' || sexo || '|' || status FROM atletas WHERE numero='0002'"));
             Assert.Equal("Ana", Consultar("SELECT nome FROM atletas WHERE numero='0001'"));
         }
 
