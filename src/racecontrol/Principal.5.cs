@@ -92,13 +92,12 @@ namespace racecontrol
             {
                 Directory.CreateDirectory(personalFolder + diretorio);
 
-                string fileName = Path.GetFileName(openFileDialog1.FileName);
+                string fileName = "racecontrol_db.db";
 
                 // Copia o banco de dados.
-                FileInfo file = new FileInfo("racecontrol_db.db");
-                // The source path is relative, so it resolves against the process's current
-                // directory, not the executable's folder. The copy takes its name from the last
-                // segment of openFileDialog1.FileName.
+                FileInfo file = new FileInfo(diretorioAtual + "racecontrol_db.db");
+                // The database is taken from the program's folder, whatever the current directory,
+                // and the copy keeps its name, the one the other branches look for and replace.
                 file.CopyTo(personalFolder + diretorio + fileName);
 
                 // Exibe uma mensagem informando que o backup foi feito.
@@ -128,14 +127,14 @@ namespace racecontrol
             {
                 DirectoryInfo folder = new DirectoryInfo(personalFolder + diretorio);
 
-                string fileName = Path.GetFileName(openFileDialog1.FileName);
+                string fileName = "racecontrol_db.db";
 
                 // DirectoryInfo.ToString returns the path as it was given, trailing backslash
                 // included, so this concatenation forms a full file path.
                 if (!File.Exists(folder + "racecontrol_db.db"))
                 {
                     // Copia o banco de dados.
-                    FileInfo file = new FileInfo("racecontrol_db.db");
+                    FileInfo file = new FileInfo(diretorioAtual + "racecontrol_db.db");
                     file.CopyTo(personalFolder + diretorio + fileName);
 
                     // Exibe uma mensagem informando que o backup foi feito.
@@ -164,7 +163,7 @@ namespace racecontrol
                     File.Delete(folder + "racecontrol_db.db");
 
                     // Copia o banco de dados.
-                    FileInfo file = new FileInfo("racecontrol_db.db");
+                    FileInfo file = new FileInfo(diretorioAtual + "racecontrol_db.db");
                     // CopyTo with a single argument does not overwrite; it throws IOException when
                     // the target file already exists.
                     file.CopyTo(personalFolder + diretorio + fileName);

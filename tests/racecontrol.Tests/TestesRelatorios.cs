@@ -361,8 +361,11 @@ namespace racecontrol.Tests
             string copia = Path.Combine(pasta, "racecontrol_db.db");
             bool pastaExistia = Directory.Exists(pasta);
             byte[] guardada = File.Exists(copia) ? File.ReadAllBytes(copia) : null;
+            string pastaAtual = Directory.GetCurrentDirectory();
             try
             {
+                // O banco é o da pasta do programa, qualquer que seja a pasta atual.
+                Directory.SetCurrentDirectory(Path.GetTempPath());
                 Clicar(Campo<Button>(f, "btnBackup"));
                 Assert.Contains("com sucesso!", Dialogos.Ultima);
                 Assert.True(File.Exists(copia));
@@ -377,6 +380,7 @@ namespace racecontrol.Tests
             }
             finally
             {
+                Directory.SetCurrentDirectory(pastaAtual);
                 if (guardada != null)
                     File.WriteAllBytes(copia, guardada);
                 else
