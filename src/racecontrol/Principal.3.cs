@@ -45,7 +45,7 @@ namespace racecontrol
             StringBuilder strResCampeonato = new StringBuilder();
             // Creating the writer overwrites resultadoCorrida.txt in the application folder at
             // once. The report text is written to it only at the end.
-            StreamWriter resCampeonato = new StreamWriter(@resCampeonatoPath + "resultadoCorrida.txt");
+            using StreamWriter resCampeonato = new StreamWriter(@resCampeonatoPath + "resultadoCorrida.txt");
 
             int posicaoGeral = 0;
             int contadorNumCat = 0;
@@ -196,10 +196,11 @@ namespace racecontrol
             try
             {
                 
-            // categoria starts at the first entry of numCategoriasMasc and then takes each new
-            // category from the rows themselves. That array also lists categories whose only
-            // remaining finishers are disqualified, which the query leaves out.
-            string categoria = numCategoriasMasc[0];
+            // categoria starts at the first entry of numCategoriasMasc (null when it is empty, as
+            // in a race with no male finisher) and then takes each new category from the rows
+            // themselves. That array also lists categories whose only remaining finishers are
+            // disqualified, which the query leaves out.
+            string categoria = numCategoriasMasc.FirstOrDefault();
             bool doNotExport = false;
 
                 if (rdMasc.HasRows)
@@ -260,9 +261,11 @@ namespace racecontrol
                     strResCampeonato.AppendLine("-");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-
+                // Passed on to the caller: a report whose male categories were cut short is not
+                // saved as if it were complete.
+                throw;
             }
 
             rdMasc.Close();

@@ -49,11 +49,11 @@ namespace racecontrol
                 MessageBox.Show("A corrida '" + cbPremiacaoCorrida.Text + "' não foi registrada.",
                                 "Premiação", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            else if (System.Convert.ToInt16(tbQtdePremiados.Text) > aux.verificaQtdeRegistros("atletas"))
+            else if (System.Convert.ToInt16(tbQtdePremiados.Text) > aux.verificaQtdeRegistros("atletas", wherePremiados))
             {
-                // The upper limit checked above counts every row in atletas, across all races, not
-                // only this one. ToInt16 throws OverflowException for values above 32767.
-                MessageBox.Show("Qtde. inválida: Só há " + aux.verificaQtdeRegistros("atletas") +
+                // The upper limit checked above counts the athletes of this race only. ToInt16
+                // throws OverflowException for values above 32767.
+                MessageBox.Show("Qtde. inválida: Só há " + aux.verificaQtdeRegistros("atletas", wherePremiados) +
                                  " atletas cadastrados.", "Premiação", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else if (System.Convert.ToInt16(tbQtdePremiados.Text) < 1)
@@ -1047,10 +1047,11 @@ namespace racecontrol
         // Limita a capacidade de digitar na caixa de texto, aceita somente números
         private void tbQtdePremiados_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // ToUpper has no effect on digits. Space passes along with Backspace.
+            // ToUpper has no effect on digits. Only Backspace passes besides them: a space would
+            // reach the number conversion in btnPremiacao_Click.
             string caracteresAceitos = @"0123456789";
 
-            if (!caracteresAceitos.Contains((e.KeyChar.ToString().ToUpper())) && e.KeyChar != (char)Keys.Back && e.KeyChar != (char)Keys.Space)
+            if (!caracteresAceitos.Contains((e.KeyChar.ToString().ToUpper())) && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }

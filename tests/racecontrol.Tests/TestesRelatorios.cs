@@ -270,6 +270,19 @@ namespace racecontrol.Tests
             Assert.Equal(2, catF.Count(c => c == 'º'));
             Assert.DoesNotContain("Hugo", txt);
             Assert.DoesNotContain("Gil", txt);
+
+            // Só dígitos na quantidade: o espaço não entra na caixa.
+            var espaco = new KeyPressEventArgs(' ');
+            Disparar(qtde, "OnKeyPress", espaco);
+            Assert.True(espaco.Handled);
+
+            // Corrida só de mulheres: as categorias masculinas saem com o traço de seção vazia.
+            Executar("UPDATE atletas SET corrida='02' WHERE sexo='f'");
+            corrida.SelectedIndex = 2;
+            Clicar(premiacao);
+            txt = Ler("resultadoCorrida.txt");
+            catM = secao("--- PREMIAÇÃO MASCULINA POR CATEGORIA ---", "--- PREMIAÇÃO FEMININA POR CATEGORIA ---");
+            Assert.Contains(Environment.NewLine + "-" + Environment.NewLine, catM);
         }
 
         [Fact]
