@@ -200,7 +200,7 @@ namespace racecontrol
 
             // The report sits next to the executable and is replaced on every run; StreamWriter
             // writes UTF-8, so "º" and accented names are kept.
-            StreamWriter instance = new StreamWriter(diretorioAtual + "resultadoCorridaCategoriasPorSexo.txt");
+            using StreamWriter instance = new StreamWriter(diretorioAtual + "resultadoCorridaCategoriasPorSexo.txt");
 
             string connectionString = aux.strConexao();
 
@@ -213,10 +213,10 @@ namespace racecontrol
             Array.Sort(provas);
 
             // The first category is also the starting group key, so the first rows that match it
-            // get no header from the loop; that header is written before the loop instead. An
-            // empty array makes this index throw, so the report needs at least one finished, not
-            // disqualified male athlete in the race.
-            string prova = provas[0];
+            // get no header from the loop; that header is written before the loop instead. With no
+            // finished, not disqualified male athlete the array is empty, the key is null and the
+            // male part stays empty.
+            string prova = provas.FirstOrDefault();
 
             string atualProva = "1";
 
@@ -437,7 +437,7 @@ namespace racecontrol
 
             StringBuilder sb = new StringBuilder();
 
-            StreamWriter instance = new StreamWriter(diretorioAtual + "resultadoCorridaPorProvaEPorSexo.txt");
+            using StreamWriter instance = new StreamWriter(diretorioAtual + "resultadoCorridaPorProvaEPorSexo.txt");
 
             string connectionString = aux.strConexao();
 
@@ -449,8 +449,8 @@ namespace racecontrol
 
             Array.Sort(provas);
 
-            // Same precondition as the category report: an empty array makes this index throw.
-            string prova = provas[0];
+            // As in the category report, no male finisher leaves the key null.
+            string prova = provas.FirstOrDefault();
 
             string atualProva = "1";
 

@@ -185,6 +185,18 @@ namespace racecontrol.Tests
             int feminino = Array.IndexOf(porProva, "--- Sexo Feminino ---");
             Assert.Equal(new[] { "", "5 km", "", Linha("1º", "00:25:00", "0011", "Ana", "   05:00") }, porProva.Skip(feminino + 4).Take(4));
 
+            // Corrida em que só mulheres chegaram: os relatórios por sexo saem com a parte masculina vazia.
+            Executar("UPDATE atletas SET corrida='02' WHERE sexo='m'");
+            cb.SelectedIndex = 0;
+            cb.SelectedIndex = 2;
+            cb.SelectedIndex = 3;
+            foreach (string n in nomes.Skip(1))
+            {
+                string[] texto = File.ReadAllLines(Arquivo(n + ".txt"));
+                Assert.DoesNotContain(texto, l => l.Contains("Carlos"));
+                Assert.Contains(Linha("1º", "00:25:00", "0011", "Ana", "   05:00"), texto);
+            }
+
             string[] linhas = File.ReadAllLines(Arquivo("resultadoCorridaTodasCategorias.txt"));
             Assert.Equal("Classificação por Categorias - corrida 01 (Corrida Teste)", linhas[0]);
             Assert.Equal(new[]
