@@ -411,9 +411,8 @@ namespace racecontrol
                 }
                 else if (rbClassCat.Checked == true && cbCategoriaClass.Text == "Todas")
                 {
-                    // This query has no prova, corrida or sexo filter, so it covers every finisher
-                    // in the table.
-                    GeraResultadoCorrida("SELECT nome, numero, chegada, equipe FROM atletas WHERE chegada <>'' AND desclassificado <> 's' ORDER BY chegada", "Classificação por categoria (Todas)", cbPremiacaoCorrida.Text);
+                    // Every category of the sex, event and race chosen in frmConfMascFem, as the grid lists them.
+                    GeraResultadoCorrida("SELECT nome, numero, chegada, equipe FROM atletas WHERE (" + sexoRes + ") AND prova='" + EscapaSql(provaCat) + "' AND corrida='" + EscapaSql(corridaCat) + "' AND chegada <>'' AND desclassificado <> 's' ORDER BY chegada", "Classificação por categoria (Todas)", cbPremiacaoCorrida.Text);
                 }
                 else if (rbProvas.Checked == true)
                 {

@@ -159,6 +159,23 @@ namespace racecontrol.Tests
             Assert.Equal(Linha("1º", "00:20:00", "0001", "Carlos", "Equipe A".PadRight(30) + "   04:00"), linhas[5]);
             Assert.Equal(Linha("9º", "00:28:00", "0014", "Dora", "Equipe A".PadRight(30) + "   05:36"), linhas[13]);
             Assert.Equal(14, linhas.Length);
+
+            // "Todas" com um sexo só: as mulheres da prova e da corrida escolhidas, como na grade.
+            Dialogos.Ao<frmConfMascFem>(d =>
+            {
+                Campo<RadioButton>(d, "rbFem").Checked = true;
+                Campo<ComboBox>(d, "cbProvas").SelectedIndex = 1;
+                Campo<ComboBox>(d, "cbCorridas").SelectedIndex = 1;
+                Clicar(Campo<Button>(d, "btnConfirmar"));
+            });
+            cbCategoriaClass.SelectedIndex = 0;
+            cbCategoriaClass.SelectedIndex = cbCategoriaClass.FindStringExact("Todas");
+            Clicar(Campo<Button>(f, "btnExpResultados"));
+
+            linhas = File.ReadAllLines(Arquivo("resultadoCorrida.txt"));
+            Assert.Equal(Linha("1º", "00:25:00", "0011", "Ana", "Equipe A".PadRight(30) + "   05:00"), linhas[5]);
+            Assert.Equal(Linha("4º", "00:28:00", "0014", "Dora", "Equipe A".PadRight(30) + "   05:36"), linhas[8]);
+            Assert.Equal(9, linhas.Length);
         }
 
         [Fact]
