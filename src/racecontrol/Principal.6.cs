@@ -636,7 +636,8 @@ namespace racecontrol
 
         /// <summary>
         /// The output path swaps ".txt" for ".pdf", so C:\rel\geral.txt becomes C:\rel\geral.pdf.
-        /// Errors go only to the console, so the caller is not told when no PDF was made.
+        /// Errors go to the console and on to the caller, which shows them and does not open the
+        /// file left at the PDF path.
         /// </summary>
         internal static void geraPDF(string caminhoArquivo)
         {
@@ -677,6 +678,7 @@ namespace racecontrol
             catch (Exception ex)
             {
                 Console.WriteLine("Erro ao gerar o PDF: " + ex.Message);
+                throw;
             }
         }
 

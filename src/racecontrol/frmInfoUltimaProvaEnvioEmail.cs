@@ -900,6 +900,9 @@ namespace racecontrol
                 }
                 catch (Exception ex)
                 {
+                    // Closing the window destroys its handle and every Invoke then throws: the run
+                    // ends here, with nothing left to update.
+                    if (!IsHandleCreated) return;
                     this.Invoke(new MethodInvoker(() =>
                     {
                         this.btnEnvioRelatorioEmail.Enabled = true;

@@ -239,8 +239,8 @@ namespace racecontrol
             }
             catch (Exception)
             {
-                // geraPDF handles its own errors, so this only catches failures from GeraPremiacao
-                // or from opening the file.
+                // Catches failures from GeraPremiacao, from geraPDF (after its own message) and
+                // from opening the file.
                 MessageBox.Show("Classificação não gerada.", "Geração de arquivo PDF", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -298,13 +298,14 @@ namespace racecontrol
             }
             catch (Exception)
             {
-                // The error is shown here and not rethrown, so callers carry on with whatever file
-                // is left at the PDF path.
+                // The error is shown here and rethrown, so callers neither open nor send whatever
+                // file is left at the PDF path.
                 MessageBox.Show(
                     "Erro ao gerar o PDF.",
                     "Geração de arquivo PDF",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
+                throw;
             }
         }
 
@@ -561,6 +562,9 @@ namespace racecontrol
                 }
                 catch (Exception ex)
                 {
+                    // Closing the dialog destroys its handle and every Invoke then throws: the run
+                    // ends here, with nothing left to update.
+                    if (!IsHandleCreated) return;
                     this.Invoke(new MethodInvoker(() =>
                     {
                         btnEnviarPDFporEmail.Enabled = true;

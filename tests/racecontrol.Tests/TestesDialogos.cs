@@ -295,6 +295,17 @@ namespace racecontrol.Tests
                 Assert.Contains("Carlos Lima", html);
                 Assert.Contains("<td>00:39:50</td>", html);
                 Assert.Contains("2º Lugar", html);
+
+                // Fechar a janela durante o envio encerra o envio sem derrubar o programa.
+                int mensagens = Dialogos.Mensagens.Count;
+                Dialogos.Ao<frmInfoUltimaProvaEnvioEmail>(w =>
+                {
+                    Button enviar = Campo<Button>(w, "btnEnvioRelatorioEmail");
+                    enviar.BeginInvoke(new Action(() => { Clicar(enviar); w.Close(); }));
+                });
+                Clicar(Campo<Button>(p, "btnInfoUltimaProvaEnvio"));
+                Esperar(() => false, 3000);
+                Assert.Equal(mensagens, Dialogos.Mensagens.Count);
             }
         }
 

@@ -345,19 +345,48 @@ namespace racecontrol.Tests
                 f.Show();
                 Licenciar();
 
-                Clicar(Campo<Button>(f, "btnEnviarPDFporEmail"));
-                var relogio = Stopwatch.StartNew();
-                while (!Dialogos.Mensagens.Any(m => m.StartsWith("Envio")) && relogio.Elapsed.TotalSeconds < 60)
+                Button envio = Campo<Button>(f, "btnEnviarPDFporEmail");
+                Action<Func<bool>, int> esperar = (condicao, segundos) =>
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
+                    var relogio = Stopwatch.StartNew();
+                    while (!condicao() && relogio.Elapsed.TotalSeconds < segundos)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                };
+
+                Clicar(envio);
+                esperar(() => Dialogos.Mensagens.Any(m => m.StartsWith("Envio")), 60);
 
                 Assert.Equal("Envio finalizado!\n\nSucesso: 2\nErros: 0", Dialogos.Ultima);
                 Assert.Equal(new[] { "org@corrida.example", "carlos@corrida.example", "ana@corrida.example" }, smtp.Destinatarios);
                 Assert.Contains("resultadoCorrida.pdf", smtp.Mensagens[1]);
                 Assert.Equal(3, smtp.Mensagens.Count);
                 Assert.Equal("Envio concluído!", Campo<Label>(f, "lblStatusEnvio").Text);
+
+                // Um logo.jpg que não é imagem faz o PDF falhar: o envio para, sem mandar nada aos atletas.
+                File.WriteAllText(Arquivo("logo.jpg"), "texto");
+                try
+                {
+                    Dialogos.Mensagens.Clear();
+                    Clicar(envio);
+                    esperar(() => Dialogos.Mensagens.Any(m => m.StartsWith("Envio") || m.StartsWith("Erro ao enviar")), 60);
+                }
+                finally
+                {
+                    Apagar("logo.jpg");
+                }
+                Assert.Equal("Erro ao gerar o PDF.", Dialogos.Mensagens.First());
+                Assert.StartsWith("Erro ao enviar PDF:", Dialogos.Ultima);
+                Assert.Equal(4, smtp.Mensagens.Count); // só o teste da configuração
+
+                // Fechar a janela durante o envio encerra o envio sem derrubar o programa.
+                Clicar(envio);
+                f.Close();
+                esperar(() => false, 4);
+                Assert.Equal(2, Dialogos.Mensagens.Count);
+                Assert.Equal(6, smtp.Mensagens.Count); // o teste e o primeiro atleta
             }
         }
 
