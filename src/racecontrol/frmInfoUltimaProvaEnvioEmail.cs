@@ -231,11 +231,11 @@ namespace racecontrol
                     return false;
                 }
 
-                var smtp = new System.Net.Mail.SmtpClient(config.Smtp, config.Porta);
+                using var smtp = new System.Net.Mail.SmtpClient(config.Smtp, config.Porta);
                 smtp.Credentials = new System.Net.NetworkCredential(config.Email, config.Senha);
                 smtp.EnableSsl = config.SSL;
 
-                var msg = new System.Net.Mail.MailMessage();
+                using var msg = new System.Net.Mail.MailMessage();
                 msg.From = new System.Net.Mail.MailAddress(config.Email);
                 msg.To.Add(config.Email);
                 msg.Subject = "Teste de configuração";
@@ -499,7 +499,7 @@ namespace racecontrol
 
                 // Timeout is in milliseconds. A Send taking longer than 10 s throws and is counted
                 // as an error by the caller.
-                var smtp = new System.Net.Mail.SmtpClient(config.Smtp, config.Porta);
+                using var smtp = new System.Net.Mail.SmtpClient(config.Smtp, config.Porta);
                 smtp.Credentials = new System.Net.NetworkCredential(config.Email, config.Senha);
                 smtp.EnableSsl = config.SSL;
                 smtp.Timeout = 10000;

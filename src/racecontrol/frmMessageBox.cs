@@ -323,13 +323,13 @@ namespace racecontrol
                     return false;
                 }
 
-                var smtp = new System.Net.Mail.SmtpClient(configEmail.Smtp, configEmail.Porta)
+                using var smtp = new System.Net.Mail.SmtpClient(configEmail.Smtp, configEmail.Porta)
                 {
                     Credentials = new System.Net.NetworkCredential(configEmail.Email, configEmail.Senha),
                     EnableSsl = configEmail.SSL
                 };
 
-                var mail = new System.Net.Mail.MailMessage();
+                using var mail = new System.Net.Mail.MailMessage();
                 mail.From = new System.Net.Mail.MailAddress(configEmail.Email);
                 mail.To.Add(configEmail.Email);
                 mail.Subject = "Teste de configuração";
@@ -378,7 +378,7 @@ namespace racecontrol
 
                 // The ten-second timeout bounds each Send, so a server that does not answer stalls
                 // one recipient rather than the whole run.
-                var smtp = new System.Net.Mail.SmtpClient(configEmail.Smtp, configEmail.Porta)
+                using var smtp = new System.Net.Mail.SmtpClient(configEmail.Smtp, configEmail.Porta)
                 {
                     Credentials = new System.Net.NetworkCredential(configEmail.Email, configEmail.Senha),
                     EnableSsl = configEmail.SSL,
