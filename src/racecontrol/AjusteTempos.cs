@@ -306,14 +306,6 @@ public class AjusteTempos : Form
                     soma = (Convert.ToDateTime(tempo)).AddSeconds(tempoResgate);
                 else
                     soma = (Convert.ToDateTime(tempo)).AddSeconds(-tempoResgate);
-                    
-                if (rbAcrescentar.Checked)
-                     MessageBox.Show("Tempo acrescentado com sucesso!", "Ajustes de cronometragem",
-                                          MessageBoxButtons.OK,
-                                          MessageBoxIcon.Asterisk);
-                else MessageBox.Show("Tempo subtraido com sucesso!", "Ajustes de cronometragem",
-                                         MessageBoxButtons.OK,
-                                         MessageBoxIcon.Asterisk);
             }
 
             // The read connection is already closed here. soma is always assigned by now, because
@@ -322,7 +314,7 @@ public class AjusteTempos : Form
             using (SQLiteConnection conexao = new SQLiteConnection(aux.strConexao()))
             {
                 var command = new SQLiteCommand(updateQuery, conexao);
-                command.Parameters.AddWithValue("@chegada", Convert.ToString(soma).Substring(11, 8));
+                command.Parameters.AddWithValue("@chegada", soma.ToString("HH:mm:ss"));
                 command.Parameters.AddWithValue("@numero", numero);
                 conexao.Open();
 
@@ -332,6 +324,15 @@ public class AjusteTempos : Form
                 conexao.Close();
              
             }
+
+            // Success is told only once the new time is written.
+            if (rbAcrescentar.Checked)
+                 MessageBox.Show("Tempo acrescentado com sucesso!", "Ajustes de cronometragem",
+                                      MessageBoxButtons.OK,
+                                      MessageBoxIcon.Asterisk);
+            else MessageBox.Show("Tempo subtraido com sucesso!", "Ajustes de cronometragem",
+                                     MessageBoxButtons.OK,
+                                     MessageBoxIcon.Asterisk);
         }
         catch (Exception ex)
         {

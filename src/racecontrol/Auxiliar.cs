@@ -198,7 +198,7 @@ namespace racecontrol
         /// </summary>
         public void populaDataGridView(string strCnx, DataGridView dataGridView, string strSQL)
         {
-            SQLiteConnection cnx = new SQLiteConnection(strCnx);
+            using SQLiteConnection cnx = new SQLiteConnection(strCnx);
             SQLiteCommand cmd = new SQLiteCommand(strSQL, cnx);
             cnx.Open();
 
@@ -214,7 +214,7 @@ namespace racecontrol
         public void pesquisaDgv(string strSQL, DataGridView dgv)
         {
 
-            SQLiteConnection conexao = new SQLiteConnection(strConexao());
+            using SQLiteConnection conexao = new SQLiteConnection(strConexao());
             SQLiteCommand cmd = new SQLiteCommand(strSQL, conexao);
 
 

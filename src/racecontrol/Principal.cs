@@ -596,9 +596,9 @@ namespace racecontrol {
             string Distancia_km = distancia_km;
 
             // The pt-BR culture makes the comma the decimal separator, so "5,850" parses as 5.85.
-            // With NumberStyles.Any the dot is read as a thousands separator, so "5.850" parses as
-            // 5850.
-            if(!double.TryParse(Distancia_km, System.Globalization.NumberStyles.Any, new System.Globalization.CultureInfo("pt-BR"), out double _DistKmConvert)) {
+            // NumberStyles.Float takes no thousands separator, so "5.850" is refused rather than
+            // read as 5850.
+            if(!double.TryParse(Distancia_km, System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("pt-BR"), out double _DistKmConvert)) {
                 MessageBox.Show("Distância inválida. Exemplo correto: 5,850");
                 // On an unparsable distance the message is shown and the corridas row is left
                 // unchanged. The caller gets no signal and goes on to insert the athlete anyway.

@@ -276,14 +276,14 @@ namespace racecontrol
             }
 
             // %0A is an encoded line break in the URL, and %0A%0A leaves a blank line. The field
-            // values are inserted as they are.
+            // values are URL-encoded, so an &, # or % in them stays part of the text.
             string mensagem =
-            $"Olá {nome},%0A%0A" +
+            $"Olá {Uri.EscapeDataString(nome)},%0A%0A" +
             $".:: Resultado da Corrida (Classificação Geral) :..%0A%0A" +
-            $"Prova: {prova}%0A" +
-            $"Categoria: {categoria}%0A" +
-            $"Tempo: {tempo}%0A" +
-            $"Posição: {posicao}%0A" +
+            $"Prova: {Uri.EscapeDataString(prova)}%0A" +
+            $"Categoria: {Uri.EscapeDataString(categoria)}%0A" +
+            $"Tempo: {Uri.EscapeDataString(tempo)}%0A" +
+            $"Posição: {Uri.EscapeDataString(posicao)}%0A" +
             $"Parabéns pela participação!";
 
             // Only parentheses, hyphens and spaces were removed, and the result follows a fixed
@@ -536,21 +536,20 @@ namespace racecontrol
             // program for .txt.
             try
             {
-                System.Data.SQLite.SQLiteConnection conSQLite = new System.Data.SQLite.SQLiteConnection(aux.strConexao());
+                using System.Data.SQLite.SQLiteConnection conSQLite = new System.Data.SQLite.SQLiteConnection(aux.strConexao());
                 // A NULL chegada fails chegada <> '', so only finished rows are listed, as in
                 // GerarTxtAtleta.
                 System.Data.SQLite.SQLiteCommand comandoSQLite = new System.Data.SQLite.SQLiteCommand("SELECT nome, numero, chegada, equipe, prova, corrida, email, telefone, categoria FROM atletas WHERE numero=@numero AND chegada <> ''", conSQLite);
                 comandoSQLite.Parameters.AddWithValue("@numero", this.codigo_atleta);
                 conSQLite.Open();
-                System.Data.SQLite.SQLiteDataReader leitor;
-                leitor = comandoSQLite.ExecuteReader();
+                using System.Data.SQLite.SQLiteDataReader leitor = comandoSQLite.ExecuteReader();
 
                 string caminho = AppDomain.CurrentDomain.BaseDirectory.ToString();
                 System.Text.StringBuilder conteudo = new System.Text.StringBuilder();
                 string nomeArquivo = "infoAtleta" + this.codigo_atleta + ".txt";
                 // The file is created or emptied here, before HasRows is checked, so it is left
                 // empty when no row is found.
-                System.IO.StreamWriter escritor = new System.IO.StreamWriter(caminho + nomeArquivo);
+                using System.IO.StreamWriter escritor = new System.IO.StreamWriter(caminho + nomeArquivo);
                 if (leitor.HasRows)
                 {
                     conteudo.AppendLine(".:: INFORMAÇÕES DA ÚLTIMA PROVA ::.");
