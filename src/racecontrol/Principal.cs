@@ -9,7 +9,7 @@ namespace racecontrol {
 
     public partial class Principal : Form
     {
-        private string w;
+        private string _Sexo;
 
         private Auxiliar aux = new Auxiliar();
         private BackgroundWorker bg;
@@ -196,7 +196,7 @@ namespace racecontrol {
         private ComboBox cbCategoriaClass;
         private Button btnExpResultados;
         private DataGridView dgvClassificacao;
-        private string y;
+        private string _Corrida;
 
         private ToolStripStatusLabel tssInfo2;
         private ComboBox cbOutrasClassificacoes;
@@ -240,30 +240,30 @@ namespace racecontrol {
 
         private string Sexo {
             get {
-                return this.w;
+                return this._Sexo;
             }
             set {
-                this.w = value;
+                this._Sexo = value;
             }
         }
 
         private string Prova {
             get {
-                return this.x;
+                return this._Prova;
             }
             set {
-                this.x = value;
+                this._Prova = value;
             }
         }
 
-        private string x;
+        private string _Prova;
 
         private string Corrida {
             get {
-                return this.y;
+                return this._Corrida;
             }
             set {
-                this.y = value;
+                this._Corrida = value;
             }
         }
 
