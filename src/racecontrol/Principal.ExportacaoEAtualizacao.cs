@@ -161,7 +161,7 @@ namespace racecontrol
 
                     string novaVersao = wc.DownloadString(arquivoVersao).Trim();
 
-                    Version versaoAtual = new Version("3.4.3");
+                    Version versaoAtual = new Version(Sistema.Versao);
                     Version versaoInternet = new Version(novaVersao);
 
                     // Se não houver atualização

@@ -295,7 +295,7 @@ namespace racecontrol {
         private void Principal_Load(object sender, EventArgs e) {
             AtualizarStatusLicenca();
 
-            this.Text = "Race Control 3.4.3";
+            this.Text = "Race Control " + Sistema.Versao;
 
             // The grid must be filled before configuraDataGridViewAtletas, which indexes columns 0
             // to 16 and throws if fewer exist.
