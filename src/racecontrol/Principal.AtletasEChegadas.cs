@@ -470,7 +470,7 @@ namespace racecontrol {
             if (qc06 > 0) btnIniciarPararProva06.Enabled = true; else btnIniciarPararProva06.Enabled = false;
         }
 
-        private void gravaTempoBD(string numero, string tempoChegada, string corrida, Stopwatch sw) {
+        private void gravaTempoBD(string numero, string tempoChegada, string filtroCorrida, Stopwatch sw) {
 
             SQLiteConnection conn = new SQLiteConnection(aux.strConexao());
             SQLiteCommand    cmd  = new SQLiteCommand();
@@ -499,10 +499,9 @@ namespace racecontrol {
                 conn.Close();
             }
 
-            string corridaInfo = corrida; 
             // This reload runs even when the UPDATE above failed. Because it filters on status=0,
             // an athlete saved with status 1 drops out of dgvAtletasCorrida.
-            aux.populaDataGridView(aux.strConexao(), dgvAtletasCorrida, "SELECT * FROM atletas WHERE "+ corridaInfo + " AND ativo='s' AND status="+0);
+            aux.populaDataGridView(aux.strConexao(), dgvAtletasCorrida, "SELECT * FROM atletas WHERE "+ filtroCorrida + " AND ativo='s' AND status="+0);
 
             int qa  = dgvAtletasCorrida.RowCount;
         }

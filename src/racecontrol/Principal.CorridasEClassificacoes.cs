@@ -690,7 +690,7 @@ namespace racecontrol
 
         private void exportaTodasCategorias()
         {
-            string qtdeAtletas = " WHERE corrida='" + textoSql(cbPremiacaoCorrida.Text) + "'";
+            string whereCorrida = " WHERE corrida='" + textoSql(cbPremiacaoCorrida.Text) + "'";
             // Only an empty selection is caught here. The WHERE text above is built either way but
             // is used only in the else branch.
             if (string.IsNullOrEmpty(cbPremiacaoCorrida.Text))
@@ -701,7 +701,7 @@ namespace racecontrol
             {
                 // A count below 1 means no athlete is registered for that race, and this is
                 // reported as the race not having been held.
-                if (aux.verificaQtdeRegistros("atletas", qtdeAtletas) < 1)
+                if (aux.verificaQtdeRegistros("atletas", whereCorrida) < 1)
                     MessageBox.Show("A corrida " + cbPremiacaoCorrida.Text + " não foi realizada.", "Classificação por categoria", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {
@@ -746,14 +746,14 @@ namespace racecontrol
         }
         private void exportaCategoriasSeparadasSexo()
         {
-            string qtdeAtletas = " WHERE corrida='" + textoSql(cbPremiacaoCorrida.Text) + "'";
+            string whereCorrida = " WHERE corrida='" + textoSql(cbPremiacaoCorrida.Text) + "'";
             if (string.IsNullOrEmpty(cbPremiacaoCorrida.Text))
             {
                 MessageBox.Show("Selecione a corrida para gerar o relatório.", "Classificação por categoria", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
-                if (aux.verificaQtdeRegistros("atletas", qtdeAtletas) < 1)
+                if (aux.verificaQtdeRegistros("atletas", whereCorrida) < 1)
                     MessageBox.Show("A corrida " + cbPremiacaoCorrida.Text + " não foi realizada.", "Classificação por categoria", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {
@@ -793,14 +793,14 @@ namespace racecontrol
         }
         private void exportaTodasProvasSeparadasSexo()
         {
-            string qtdeAtletas = " WHERE corrida='" + textoSql(cbPremiacaoCorrida.Text) + "'";
+            string whereCorrida = " WHERE corrida='" + textoSql(cbPremiacaoCorrida.Text) + "'";
             if (string.IsNullOrEmpty(cbPremiacaoCorrida.Text))
             {
                 MessageBox.Show("Selecione a corrida para gerar o relatório.", "Classificação por categoria", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
-                if (aux.verificaQtdeRegistros("atletas", qtdeAtletas) < 1)
+                if (aux.verificaQtdeRegistros("atletas", whereCorrida) < 1)
                     MessageBox.Show("A corrida " + cbPremiacaoCorrida.Text + " não foi realizada.", "Classificação por categoria", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                 {

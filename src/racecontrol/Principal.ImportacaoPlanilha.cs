@@ -42,20 +42,20 @@ namespace racecontrol
             {
                 if (ckbResultadosParcAuto.Checked)
                 {
-                    frmResultadosParciais xxx;
+                    frmResultadosParciais fParciais;
 
                     // An open window is closed and a new one is shown, so only one partial-results
                     // window exists at a time.
                     if (Application.OpenForms["ResultadosParciais"] != null)
                     {
                         Application.OpenForms["ResultadosParciais"].Close();
-                        xxx = new frmResultadosParciais();
-                        xxx.Show();
+                        fParciais = new frmResultadosParciais();
+                        fParciais.Show();
                     }
                     else
                     {
-                        xxx = new frmResultadosParciais();
-                        xxx.Show();
+                        fParciais = new frmResultadosParciais();
+                        fParciais.Show();
                     }
                 }
                 else
@@ -835,10 +835,10 @@ namespace racecontrol
             {
                 // Cells are read by position, so this depends on the column order of the grid.
                 string numero = dgvAtletas.CurrentRow.Cells[3].Value.ToString();
-                string nome = dgvAtletas.CurrentRow.Cells[2].Value.ToString();
+                string sexo = dgvAtletas.CurrentRow.Cells[2].Value.ToString();
                 string email = dgvAtletas.CurrentRow.Cells[8].Value.ToString();
 
-                frmInfoUltimaProvaEnvioEmail fInfo = new frmInfoUltimaProvaEnvioEmail(numero, nome, email);
+                frmInfoUltimaProvaEnvioEmail fInfo = new frmInfoUltimaProvaEnvioEmail(numero, sexo, email);
 
                 fInfo.ShowDialog();
             }

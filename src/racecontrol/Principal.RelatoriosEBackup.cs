@@ -200,25 +200,25 @@ namespace racecontrol
 
             // The report sits next to the executable and is replaced on every run; StreamWriter
             // writes UTF-8, so "º" and accented names are kept.
-            using StreamWriter instance = new StreamWriter(diretorioAtual + "resultadoCorridaCategoriasPorSexo.txt");
+            using StreamWriter arquivo = new StreamWriter(diretorioAtual + "resultadoCorridaCategoriasPorSexo.txt");
 
             string connectionString = aux.strConexao();
 
-            // Pega as prova sem repetir
-            string[] provas = aux.preencheVetorCategoriasComValoresDataReader("SELECT DISTINCT categoria FROM atletas WHERE " +
+            // Pega as categorias sem repetir
+            string[] categorias = aux.preencheVetorCategoriasComValoresDataReader("SELECT DISTINCT categoria FROM atletas WHERE " +
                 "corrida='" + cbPremiacaoCorrida.Text.Replace("'", "''") + "' AND chegada <>'' AND sexo='m' AND desclassificado <> 's' ORDER BY categoria, chegada ASC");
 
             int cont = 0;
 
-            Array.Sort(provas);
+            Array.Sort(categorias);
 
             // The first category is also the starting group key, so the first rows that match it
             // get no header from the loop; that header is written before the loop instead. With no
             // finished, not disqualified male athlete the array is empty, the key is null and the
             // male part stays empty.
-            string prova = provas.FirstOrDefault();
+            string categoria = categorias.FirstOrDefault();
 
-            string atualProva = "1";
+            string posicao = "1";
 
             // Looked up once for the race; every pace in both sections uses this distance.
             string dstcKmCorrida = exibeKmCorrida(corrida);
@@ -256,7 +256,7 @@ namespace racecontrol
                         sb.AppendLine("");
 
                         // Escreve o nome da primeira categoria
-                        sb.AppendLine(prova);
+                        sb.AppendLine(categoria);
                         sb.AppendLine("");
 
                         // Escreve a informação dentro do arquivo
@@ -293,21 +293,21 @@ namespace racecontrol
 
                         foreach (var categoriaPorSexo in categoriasPorSexo)
                         {
-                            // Verifica se a nova prova é diferente da anterior
-                            if (prova != categoriaPorSexo.categoria)
+                            // Verifica se a nova categoria é diferente da anterior
+                            if (categoria != categoriaPorSexo.categoria)
                             {
                                 // Quebra a linha
                                 sb.AppendLine("");
 
-                                // Escreve o nome da prova
+                                // Escreve o nome da categoria
                                 sb.AppendLine(categoriaPorSexo.categoria);
                                 sb.AppendLine("");
 
                                 // Reseta o valor do cont
                                 cont = 0;
 
-                                // Atuliza a variável de controle, pois a prova foi modificada
-                                prova = categoriaPorSexo.categoria;
+                                // Atuliza a variável de controle, pois a categoria foi modificada
+                                categoria = categoriaPorSexo.categoria;
                             }
 
                             cont = cont + 1;
@@ -315,7 +315,7 @@ namespace racecontrol
                             // The PadRight(maxPos) below already fills the place column to 5
                             // characters, so "9º " and "10º" both end up 5 wide; places up to four
                             // digits keep the columns aligned.
-                            atualProva = cont < 10 ? cont + "º " : cont + "º";
+                            posicao = cont < 10 ? cont + "º " : cont + "º";
 
                             string pace = GerarPace(categoriaPorSexo.chegada, dstcKmCorrida);
 
@@ -324,7 +324,7 @@ namespace racecontrol
                                 ? categoriaPorSexo.nome.Substring(0, maxAtleta)
                                 : categoriaPorSexo.nome.PadRight(maxAtleta);
 
-                            var positionRow = (atualProva.PadRight(maxPos) + ("(" + categoriaPorSexo.chegada + ")").PadRight(maxTempo) +
+                            var positionRow = (posicao.PadRight(maxPos) + ("(" + categoriaPorSexo.chegada + ")").PadRight(maxTempo) +
                                                ("[" + categoriaPorSexo.numero + "]").PadRight(maxNumCorrida) + atleta +
                                                pace.PadLeft(padRightPace));
 
@@ -352,7 +352,7 @@ namespace racecontrol
                         sb.AppendLine("--- Sexo Feminino ---");
                         sb.AppendLine("");
                         // No group yet: the first female group gets its heading and its count starts at 1.
-                        prova = null;
+                        categoria = null;
 
                         // Escreve a informação dentro do arquivo
                         sb.AppendLine("Pos.".PadRight(maxPos) + "Tempo".PadRight(maxTempo) + "Núm.".PadRight(maxNumCorrida) +
@@ -386,26 +386,26 @@ namespace racecontrol
 
                         foreach (var categoriaPorSexo in categoriasPorSexo)
                         {
-                            // Verifica se a nova prova é diferente da anterior
-                            if (prova != categoriaPorSexo.categoria)
+                            // Verifica se a nova categoria é diferente da anterior
+                            if (categoria != categoriaPorSexo.categoria)
                             {
                                 // Quebra a linha
                                 sb.AppendLine("");
 
-                                // Escreve o nome da prova
+                                // Escreve o nome da categoria
                                 sb.AppendLine(categoriaPorSexo.categoria);
                                 sb.AppendLine("");
 
                                 // Reseta o valor do cont
                                 cont = 0;
 
-                                // Atuliza a variável de controle, pois a prova foi modificada
-                                prova = categoriaPorSexo.categoria;
+                                // Atuliza a variável de controle, pois a categoria foi modificada
+                                categoria = categoriaPorSexo.categoria;
                             }
 
                             cont = cont + 1;
 
-                            atualProva = cont < 10 ? cont + "º " : cont + "º";
+                            posicao = cont < 10 ? cont + "º " : cont + "º";
 
                             string pace = GerarPace(categoriaPorSexo.chegada, dstcKmCorrida);
 
@@ -413,7 +413,7 @@ namespace racecontrol
                             string atleta = categoriaPorSexo.nome.Length > maxAtleta
                                 ? categoriaPorSexo.nome.Substring(0, maxAtleta)
                                 : categoriaPorSexo.nome.PadRight(maxAtleta);
-                            var posRow = (atualProva.PadRight(maxPos) + ("(" + categoriaPorSexo.chegada + ")").PadRight(maxTempo) +
+                            var posRow = (posicao.PadRight(maxPos) + ("(" + categoriaPorSexo.chegada + ")").PadRight(maxTempo) +
                                           ("[" + categoriaPorSexo.numero + "]").PadRight(maxNumCorrida) + atleta +
                                           pace.PadLeft(padRightPace));
 
@@ -424,10 +424,10 @@ namespace racecontrol
             }
             
             // The whole report is written in one go here; Write(object) writes sb.ToString().
-            instance.Write(sb);
-            instance.Flush();
-            instance.Dispose();
-            instance.Close();
+            arquivo.Write(sb);
+            arquivo.Flush();
+            arquivo.Dispose();
+            arquivo.Close();
         }
 
         public void GeraResultadoPorProvaESexo(string label, string corrida)
@@ -437,7 +437,7 @@ namespace racecontrol
 
             StringBuilder sb = new StringBuilder();
 
-            using StreamWriter instance = new StreamWriter(diretorioAtual + "resultadoCorridaPorProvaEPorSexo.txt");
+            using StreamWriter arquivo = new StreamWriter(diretorioAtual + "resultadoCorridaPorProvaEPorSexo.txt");
 
             string connectionString = aux.strConexao();
 
@@ -452,7 +452,7 @@ namespace racecontrol
             // As in the category report, no male finisher leaves the key null.
             string prova = provas.FirstOrDefault();
 
-            string atualProva = "1";
+            string posicao = "1";
 
             string dstcKmCorrida = exibeKmCorrida(corrida);
 
@@ -539,7 +539,7 @@ namespace racecontrol
 
                             cont = cont + 1;
 
-                            atualProva = cont < 10 ? cont + "º " : cont + "º";
+                            posicao = cont < 10 ? cont + "º " : cont + "º";
 
                             string pace = GerarPace(provaPorSexo.chegada, dstcKmCorrida);
 
@@ -547,7 +547,7 @@ namespace racecontrol
                             string atleta = provaPorSexo.nome.Length > maxAtleta ? provaPorSexo.nome.Substring(0, maxAtleta)
                                 : provaPorSexo.nome.PadRight(maxAtleta);
 
-                            var positionRow = (atualProva.PadRight(maxPos) + ("(" + provaPorSexo.chegada + ")").PadRight(maxTempo) +
+                            var positionRow = (posicao.PadRight(maxPos) + ("(" + provaPorSexo.chegada + ")").PadRight(maxTempo) +
                                                ("[" + provaPorSexo.numero + "]").PadRight(maxNumCorrida) + atleta +
                                                pace.PadLeft(padRightPace));
 
@@ -626,7 +626,7 @@ namespace racecontrol
 
                             cont = cont + 1;
 
-                            atualProva = cont < 10 ? cont + "º " : cont + "º";
+                            posicao = cont < 10 ? cont + "º " : cont + "º";
 
                             string pace = GerarPace(provaPorSexo.chegada, dstcKmCorrida);
 
@@ -634,17 +634,17 @@ namespace racecontrol
                             string atleta = provaPorSexo.nome.Length > maxAtleta ? provaPorSexo.nome.Substring(0, maxAtleta) :
                                 provaPorSexo.nome.PadRight(maxAtleta);
 
-                            var rowPosition = (atualProva.PadRight(maxPos) + ("(" + provaPorSexo.chegada + ")").PadRight(maxTempo) +
+                            var rowPosition = (posicao.PadRight(maxPos) + ("(" + provaPorSexo.chegada + ")").PadRight(maxTempo) +
                                                ("[" + provaPorSexo.numero + "]").PadRight(maxNumCorrida) + atleta +
                                                pace.PadLeft(padRightPace));
                             sb.AppendLine(rowPosition);
                         }
                     }
                     // Gera o arquivo
-                    instance.Write(sb);
-                    instance.Flush();
-                    instance.Dispose();
-                    instance.Close();
+                    arquivo.Write(sb);
+                    arquivo.Flush();
+                    arquivo.Dispose();
+                    arquivo.Close();
                 }
             }
         }
