@@ -702,10 +702,10 @@ public class AjusteTempos : Form
     private void tbNumero_KeyPress(object sender, KeyPressEventArgs e)
     {
         // Aceita somente números, além do Backspace e do espaço
-        string encontrados = "0123456789"; //Somente os valores na string serão aceitos.
+        string caracteresAceitos = "0123456789"; //Somente os valores na string serão aceitos.
 
         // Character code 8 is Backspace.
-        if (!encontrados.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != 08 && e.KeyChar != (char)Keys.Space)
+        if (!caracteresAceitos.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != 08 && e.KeyChar != (char)Keys.Space)
         {
             e.Handled = true; //O sistema para e enventuais caracteres diferentes de[0123456789] são descartados
         }

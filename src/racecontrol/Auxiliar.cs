@@ -67,11 +67,11 @@ namespace racecontrol
                 SQLiteCommand comando = new SQLiteCommand(strSQL, conexao);
                 comando.Parameters.AddWithValue("@valor", numero);
                 conexao.Open();
-                object contador = comando.ExecuteScalar();
+                object valor = comando.ExecuteScalar();
 
                 conexao.Close();
 
-                return contador.ToString();
+                return valor.ToString();
             }
         }
 
@@ -87,11 +87,11 @@ namespace racecontrol
                    SQLiteCommand comando = new SQLiteCommand(strSQL, conexao);
                    comando.Parameters.AddWithValue("@valor", numero);
                    conexao.Open();
-                   object contador = comando.ExecuteScalar();
+                   object valor = comando.ExecuteScalar();
 
                    conexao.Close();
 
-                   return contador.ToString();
+                   return valor.ToString();
                }
            }
 
@@ -155,11 +155,11 @@ namespace racecontrol
                 SQLiteCommand comando = new SQLiteCommand(strSQL, conexao);
                 comando.Parameters.AddWithValue("@valor", numero);
                 conexao.Open();
-                object contador = comando.ExecuteScalar();
+                object valor = comando.ExecuteScalar();
 
                 conexao.Close();
 
-                return contador.ToString();
+                return valor.ToString();
             }
         }
 

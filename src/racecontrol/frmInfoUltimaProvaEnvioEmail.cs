@@ -19,13 +19,13 @@ namespace racecontrol
         private string sexo_atleta;
         private string email_atleta;
 
-        protected override void Dispose(bool v)
+        protected override void Dispose(bool disposing)
         {
-            if ((v && (components != null)))
+            if (disposing && (components != null))
             {
                 this.components.Dispose();
             }
-            base.Dispose(v);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

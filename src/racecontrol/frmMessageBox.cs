@@ -234,8 +234,7 @@ namespace racecontrol
                 string dir = AppDomain.CurrentDomain.BaseDirectory.ToString();
                 string pathRelatoriotxt = dir + "resultadoCorrida.txt";
                 geraPDF(pathRelatoriotxt);
-                string dirr = AppDomain.CurrentDomain.BaseDirectory.ToString();
-                System.Diagnostics.Process.Start(dirr + "resultadoCorrida.pdf");
+                System.Diagnostics.Process.Start(dir + "resultadoCorrida.pdf");
             }
             catch (Exception)
             {
@@ -466,12 +465,12 @@ namespace racecontrol
                     Principal frmPrincipal = new Principal();
                     frmPrincipal.GeraPremiacao(corrida, "Classificação de atletas - corrida " + corrida, qtdePremiados);
 
-                    string dirr = AppDomain.CurrentDomain.BaseDirectory;
-                    string pathRelatoriotxt = dirr + "resultadoCorrida.txt";
+                    string dir = AppDomain.CurrentDomain.BaseDirectory;
+                    string pathRelatoriotxt = dir + "resultadoCorrida.txt";
 
                     geraPDF(pathRelatoriotxt);
 
-                    string pdfPath = dirr + "resultadoCorrida.pdf";
+                    string pdfPath = dir + "resultadoCorrida.pdf";
 
                     // Conta total de envios
                     int total = 0;
