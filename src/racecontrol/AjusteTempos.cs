@@ -303,9 +303,9 @@ public class AjusteTempos : Form
                 // wraps. 23:59:00 plus 00:02:00 gives 00:01:00, and 00:01:00 minus 00:02:00 gives
                 // 23:59:00.
                 if (rbAcrescentar.Checked)
-                    soma = (Convert.ToDateTime(tempo)).AddSeconds(tempoResgate);
+                    soma = Convert.ToDateTime(tempo).AddSeconds(tempoResgate);
                 else
-                    soma = (Convert.ToDateTime(tempo)).AddSeconds(-tempoResgate);
+                    soma = Convert.ToDateTime(tempo).AddSeconds(-tempoResgate);
             }
 
             // The read connection is already closed here. soma is always assigned by now, because
@@ -319,7 +319,7 @@ public class AjusteTempos : Form
                 conexao.Open();
 
                 // Executa a consulta 
-                object result = command.ExecuteScalar();
+                command.ExecuteScalar();
 
                 conexao.Close();
              

@@ -345,7 +345,6 @@ namespace racecontrol
                     while (reader.Read())
                     {
 
-                        String cat = reader.GetString(reader.GetOrdinal("categoria"));
                         categoriass.Add(reader.GetString(reader.GetOrdinal("categoria")));
 
                     }
@@ -381,7 +380,6 @@ public string[] preencheVetorCategoriasM(string corrida)
                     while (reader.Read())
                     {
 
-                        String cat = reader.GetString(reader.GetOrdinal("categoria"));
                         categoriass.Add(reader.GetString(reader.GetOrdinal("categoria")));
 
                     }
@@ -417,7 +415,6 @@ public string[] preencheVetorCategoriasF(string corrida)
                     while (reader.Read())
                     {
 
-                        String cat = reader.GetString(reader.GetOrdinal("categoria"));
                         categoriass.Add(reader.GetString(reader.GetOrdinal("categoria")));
 
                     }
@@ -440,12 +437,11 @@ public string[] preencheVetorCategoriasF(string corrida)
 
             List<string> categoriass = new List<string>();
 
-            string strSQL = query;
 
             
                 using (SQLiteConnection conexao = new SQLiteConnection(strConexao()))
                 {
-                    SQLiteCommand comando = new SQLiteCommand(strSQL, conexao);
+                    SQLiteCommand comando = new SQLiteCommand(query, conexao);
 
                     conexao.Open();
 
@@ -453,7 +449,6 @@ public string[] preencheVetorCategoriasF(string corrida)
                     while (reader.Read())
                     {
 
-                        String cat = reader.GetString(reader.GetOrdinal("categoria"));
                         categoriass.Add(reader.GetString(reader.GetOrdinal("categoria")));
 
                     }
@@ -474,12 +469,11 @@ public string[] preencheVetorCategoriasF(string corrida)
 
             List<string> provass = new List<string>();
 
-            string strSQL = query;
 
             
                 using (SQLiteConnection conexao = new SQLiteConnection(strConexao()))
                 {
-                    SQLiteCommand comando = new SQLiteCommand(strSQL, conexao);
+                    SQLiteCommand comando = new SQLiteCommand(query, conexao);
 
                     conexao.Open();
 
@@ -487,7 +481,6 @@ public string[] preencheVetorCategoriasF(string corrida)
                     while (reader.Read())
                     {
 
-                        String prov = reader.GetString(reader.GetOrdinal("prova"));
                         provass.Add(reader.GetString(reader.GetOrdinal("prova")));
 
                     }
@@ -523,7 +516,6 @@ public string[] preencheVetorCategoriasF(string corrida)
                     while (reader.Read())
                     {
 
-                        String cat = reader.GetString(reader.GetOrdinal("categoria"));
                         categoriass.Add(reader.GetString(reader.GetOrdinal("categoria")));
 
                     }
@@ -712,7 +704,6 @@ public string[] preencheVetorCategoriasF(string corrida)
                 while (reader.Read())
                 {
 
-                    String cat = reader.GetString(reader.GetOrdinal("nome"));
                     categoriass.Add(reader.GetString(reader.GetOrdinal("nome")));
 
                 }

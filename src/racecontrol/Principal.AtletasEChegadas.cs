@@ -486,11 +486,7 @@ namespace racecontrol {
             cmd.Parameters.AddWithValue("@numero", numero);
 
             try {
-                int linhas;
-                linhas = cmd.ExecuteNonQuery();
-
-                if (linhas == 1) {                    
-                }
+                cmd.ExecuteNonQuery();
             }
             catch (Exception ex) {
                 MessageBox.Show("Erro:\n\n" + ex + ".", "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);                
@@ -502,8 +498,6 @@ namespace racecontrol {
             // This reload runs even when the UPDATE above failed. Because it filters on status=0,
             // an athlete saved with status 1 drops out of dgvAtletasCorrida.
             aux.populaDataGridView(aux.strConexao(), dgvAtletasCorrida, "SELECT * FROM atletas WHERE "+ filtroCorrida + " AND ativo='s' AND status="+0);
-
-            int qa  = dgvAtletasCorrida.RowCount;
         }
 
         /// <summary>
@@ -567,7 +561,7 @@ namespace racecontrol {
             String keyInput = "0123456789";
             // Only digits, backspace (char 8) and space get through. Every other key is marked
             // handled and never reaches the box. KeyPress does not see pasted text.
-            if (!(keyInput.Contains(e.KeyChar.ToString().ToUpper())) && (e.KeyChar != 8) && (e.KeyChar != ' ')) {
+            if (!keyInput.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != (char)Keys.Back && e.KeyChar != ' ') {
                 e.Handled = true;
             }
         }

@@ -20,7 +20,7 @@ namespace racecontrol
             foreach (DataGridView dgv in new DataGridView[] { dgvAtletas, dgvAtletasCorrida, dgvClassificacao, dgvProva01,
                                                                dgvProva02, dgvProva03, dgvProva04, dgvProva05, dgvProva06 })
             {
-                IntPtr janela = dgv.Handle;
+                _ = dgv.Handle;
             }
             base.OnLoad(e);
         }

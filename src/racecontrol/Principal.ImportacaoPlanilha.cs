@@ -620,9 +620,8 @@ namespace racecontrol
         }
         private void tbNumero_Leave(object sender, EventArgs e)
         {
-            string numero = tbNumero.Text;
             // Text of four or more characters is left as it is.
-            tbNumero.Text = numero.PadLeft(4, '0'); /* coloca 0 á esquerda para o num. da corrida ter 4 dígitos*/
+            tbNumero.Text = tbNumero.Text.PadLeft(4, '0'); /* coloca 0 á esquerda para o num. da corrida ter 4 dígitos*/
         }
 
         private void tbQtdePremiados_TextChanged(object sender, EventArgs e)

@@ -40,12 +40,12 @@ namespace racecontrol
 
             SQLiteDataReader rd = cmd.ExecuteReader();
 
-            string resCampeonatoPath = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string resCampeonatoPath = AppDomain.CurrentDomain.BaseDirectory;
 
             StringBuilder strResCampeonato = new StringBuilder();
             // Creating the writer overwrites resultadoCorrida.txt in the application folder at
             // once. The report text is written to it only at the end.
-            using StreamWriter resCampeonato = new StreamWriter(@resCampeonatoPath + "resultadoCorrida.txt");
+            using StreamWriter resCampeonato = new StreamWriter(resCampeonatoPath + "resultadoCorrida.txt");
 
             int posicaoGeral = 0;
             int contadorNumCat = 0;
@@ -68,7 +68,7 @@ namespace racecontrol
             if (rd.HasRows)
             {
                 strResCampeonato.AppendLine(label +" ("+exibeDescricaoCorrida(corrida)+")");
-                strResCampeonato.AppendLine("Data: " + DateTime.Now.ToShortDateString().ToString());
+                strResCampeonato.AppendLine("Data: " + DateTime.Now.ToShortDateString());
                 strResCampeonato.AppendLine("");
                 strResCampeonato.AppendLine("-- PREMIAÇÃO GERAL MASCULINO ---");
                 strResCampeonato.AppendLine("");
@@ -175,10 +175,6 @@ namespace racecontrol
             }
 
                        
-            // This is the same array reference, not a copy, so both names see the same bib
-            // numbers.
-            string[] numCategoriasGeral = numCategorias;
-
             strResCampeonato.AppendLine("");
             strResCampeonato.AppendLine("--- PREMIAÇÃO MASCULINA POR CATEGORIA ---");
             strResCampeonato.AppendLine("");
@@ -189,8 +185,7 @@ namespace racecontrol
             cmdMasc.Parameters.AddWithValue("@corrida", corrida);
             SQLiteDataReader rdMasc = cmdMasc.ExecuteReader();
 
-            var VCorr = corrida;
-            string[] numCategoriasMasc = aux.preencheVetorCategoriasHabilitadasMasc(numCategoriasGeral,VCorr);
+            string[] numCategoriasMasc = aux.preencheVetorCategoriasHabilitadasMasc(numCategorias,corrida);
             int quantCat = 0;
             string posicao2;
             try
@@ -214,9 +209,9 @@ namespace racecontrol
                         if (rbClassCat.Checked)
                         {
                             // Busca pelo número na lista e marca caso tenha sido premiado no geral.
-                            for (var i = 0; i < numCategoriasGeral.Length; i++)
+                            for (var i = 0; i < numCategorias.Length; i++)
                             {
-                                if (rdMasc["numero"].ToString() == numCategoriasGeral[i])
+                                if (rdMasc["numero"].ToString() == numCategorias[i])
                                 {
                                     doNotExport = true;
                                     break;
@@ -427,7 +422,7 @@ namespace racecontrol
 
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    string resCampeonatoPath = AppDomain.CurrentDomain.BaseDirectory.ToString();
+                    string resCampeonatoPath = AppDomain.CurrentDomain.BaseDirectory;
                     // This opens the report with the shell's default program for .txt files.
                     System.Diagnostics.Process.Start(resCampeonatoPath + "resultadoCorrida.txt");
                 }
@@ -691,7 +686,7 @@ namespace racecontrol
 
             try
             {
-                int queryResultado = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             catch (Exception erro)
             {
@@ -844,7 +839,7 @@ namespace racecontrol
 
             try
             {
-                int queryResultado = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
             }
             catch (Exception erro)
             {

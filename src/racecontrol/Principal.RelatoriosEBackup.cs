@@ -79,7 +79,7 @@ namespace racecontrol
             // Nothing is copied when EnsureLicensed returns false.
             if (!LicenseGuard.EnsureLicensed()) return;
 
-            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory;
 
             string diretorio = "\\Backup_RaceControl\\";
 
@@ -194,7 +194,7 @@ namespace racecontrol
         public void GeraResultadoCategoriasPorSexo(string label, string corrida)
         {
             // Muda o diretorio para onde está sendo executado, o resuldato do app
-            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory;
 
             StringBuilder sb = new StringBuilder();
 
@@ -279,11 +279,11 @@ namespace racecontrol
                                 : string.Empty;
 
                             categoriaPorSexo.chegada = datareader["chegada"] != DBNull.Value
-                                ? (string)datareader["chegada"].ToString().Trim()
+                                ? datareader["chegada"].ToString().Trim()
                                 : string.Empty;
 
                             categoriaPorSexo.categoria = datareader["categoria"] != DBNull.Value
-                                ? (string)datareader["categoria"].ToString().Trim()
+                                ? datareader["categoria"].ToString().Trim()
                                 : string.Empty;
 
                             // Every row is buffered before anything is printed, so the reader is
@@ -374,11 +374,11 @@ namespace racecontrol
                                 : string.Empty;
 
                             categoriaPorSexo.chegada = datareader["chegada"] != DBNull.Value
-                                ? (string)datareader["chegada"].ToString().Trim()
+                                ? datareader["chegada"].ToString().Trim()
                                 : string.Empty;
 
                             categoriaPorSexo.categoria = datareader["categoria"] != DBNull.Value
-                                ? (string)datareader["categoria"].ToString().Trim()
+                                ? datareader["categoria"].ToString().Trim()
                                 : string.Empty;
 
                             categoriasPorSexo.Add(categoriaPorSexo);
@@ -433,7 +433,7 @@ namespace racecontrol
         public void GeraResultadoPorProvaESexo(string label, string corrida)
         {
             // Muda o diretorio para onde está sendo executado, o resuldato do app
-            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory;
 
             StringBuilder sb = new StringBuilder();
 
@@ -505,14 +505,14 @@ namespace racecontrol
                                 : string.Empty;
 
                             provaPorSexo.chegada = datareader["chegada"] != DBNull.Value
-                                ? (string)datareader["chegada"].ToString().Trim()
+                                ? datareader["chegada"].ToString().Trim()
                                 : string.Empty;
 
                             provaPorSexo.categoria = datareader["categoria"] != DBNull.Value
-                                ? (string)datareader["categoria"].ToString().Trim()
+                                ? datareader["categoria"].ToString().Trim()
                                 : string.Empty;
 
-                            provaPorSexo.prova = datareader["prova"] != DBNull.Value ? (string)datareader["prova"].ToString().Trim()
+                            provaPorSexo.prova = datareader["prova"] != DBNull.Value ? datareader["prova"].ToString().Trim()
                                 : string.Empty;
 
                             provasPorSexo.Add(provaPorSexo);
@@ -592,14 +592,14 @@ namespace racecontrol
                                 : string.Empty;
 
                             provaPorSexo.chegada = datareader["chegada"] != DBNull.Value
-                                ? (string)datareader["chegada"].ToString().Trim()
+                                ? datareader["chegada"].ToString().Trim()
                                 : string.Empty;
 
                             provaPorSexo.categoria = datareader["categoria"] != DBNull.Value
-                                ? (string)datareader["categoria"].ToString().Trim()
+                                ? datareader["categoria"].ToString().Trim()
                                 : string.Empty;
 
-                            provaPorSexo.prova = datareader["prova"] != DBNull.Value ? (string)datareader["prova"].ToString().Trim()
+                            provaPorSexo.prova = datareader["prova"] != DBNull.Value ? datareader["prova"].ToString().Trim()
                                 : string.Empty;
 
                             provasPorSexo.Add(provaPorSexo);
@@ -677,7 +677,7 @@ namespace racecontrol
         /// </summary>
         private void GeraResultadoCorrida(string sql, string label, string corrida)
         {
-            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory;
 
             StringBuilder sb = new StringBuilder();
 
@@ -753,7 +753,7 @@ namespace racecontrol
         /// </summary>
         private void GeraResultadoCategorias(string label)
         {
-            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string diretorioAtual = AppDomain.CurrentDomain.BaseDirectory;
 
             StringBuilder sb = new StringBuilder();
 
@@ -1028,7 +1028,7 @@ namespace racecontrol
             // Backspace and Space always pass.
             string caracteresAceitos = @"QWERTYUIOPASDFGHJKLÇZXCVBNMÁÃÂÉÊÍÓÕÔÚ";
 
-            if (!caracteresAceitos.Contains((e.KeyChar.ToString().ToUpper())) && e.KeyChar != (char)Keys.Back && e.KeyChar != (char)Keys.Space)
+            if (!caracteresAceitos.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != (char)Keys.Back && e.KeyChar != (char)Keys.Space)
             {
                 e.Handled = true;
             }
@@ -1051,7 +1051,7 @@ namespace racecontrol
             // reach the number conversion in btnPremiacao_Click.
             string caracteresAceitos = @"0123456789";
 
-            if (!caracteresAceitos.Contains((e.KeyChar.ToString().ToUpper())) && e.KeyChar != (char)Keys.Back)
+            if (!caracteresAceitos.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }

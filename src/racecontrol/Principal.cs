@@ -312,7 +312,7 @@ namespace racecontrol {
 
             // With no anchor the tab control keeps its relative position when the window resizes
             // instead of stretching.
-            tcAtletas.Anchor = ((AnchorStyles.None));
+            tcAtletas.Anchor = AnchorStyles.None;
 
                 // Verifica se há mensagem online antes de exibir o Recados
                 string mensagemOnline = MensagemInicialOnline.BuscarMensagemOnline();
@@ -591,14 +591,11 @@ namespace racecontrol {
 
         private void defineDescricaoCorrida(string corrida, string descricao, string distancia_km) {
             string Connection = aux.strConexao();
-            string Corrida = corrida;
-            string Descricao = descricao;
-            string Distancia_km = distancia_km;
 
             // The pt-BR culture makes the comma the decimal separator, so "5,850" parses as 5.85.
             // NumberStyles.Float takes no thousands separator, so "5.850" is refused rather than
             // read as 5850.
-            if(!double.TryParse(Distancia_km, System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("pt-BR"), out double _DistKmConvert)) {
+            if(!double.TryParse(distancia_km, System.Globalization.NumberStyles.Float, new System.Globalization.CultureInfo("pt-BR"), out double _DistKmConvert)) {
                 MessageBox.Show("Distância inválida. Exemplo correto: 5,850");
                 // On an unparsable distance the message is shown and the corridas row is left
                 // unchanged. The caller gets no signal and goes on to insert the athlete anyway.
@@ -614,8 +611,8 @@ namespace racecontrol {
                     string sql = "UPDATE corridas SET descricao= @descricao, distancia_km= @distancia_km WHERE corrida= @corrida";
 
                     using(var cmd = new SQLiteCommand(sql, conn)) {
-                        cmd.Parameters.AddWithValue("@corrida", Corrida);
-                        cmd.Parameters.AddWithValue("@descricao", Descricao);
+                        cmd.Parameters.AddWithValue("@corrida", corrida);
+                        cmd.Parameters.AddWithValue("@descricao", descricao);
                         // Bound as a typed double so the column holds a number. exibeKmCorrida
                         // reads it back and formats it with three decimals.
                         cmd.Parameters.Add("@distancia_km", System.Data.DbType.Double).Value = _DistKmConvert;
@@ -630,7 +627,6 @@ namespace racecontrol {
 
         private string exibeDescricaoCorrida(string corrida) {
             string Connection = aux.strConexao();
-            string Corrida = corrida;
             string Descricao = string.Empty;
 
             try {
@@ -640,7 +636,7 @@ namespace racecontrol {
                     string sql = "SELECT descricao FROM corridas WHERE corrida= @corrida";
 
                     using(var cmd = new SQLiteCommand(sql, conn)) {
-                        cmd.Parameters.AddWithValue("@corrida", Corrida);
+                        cmd.Parameters.AddWithValue("@corrida", corrida);
 
                         using(var dr = cmd.ExecuteReader()) {
                             if(dr.Read()) {

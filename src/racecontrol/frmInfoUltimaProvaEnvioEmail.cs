@@ -544,7 +544,7 @@ namespace racecontrol
                 conSQLite.Open();
                 using System.Data.SQLite.SQLiteDataReader leitor = comandoSQLite.ExecuteReader();
 
-                string caminho = AppDomain.CurrentDomain.BaseDirectory.ToString();
+                string caminho = AppDomain.CurrentDomain.BaseDirectory;
                 System.Text.StringBuilder conteudo = new System.Text.StringBuilder();
                 string nomeArquivo = "infoAtleta" + this.codigo_atleta + ".txt";
                 // The file is created or emptied here, before HasRows is checked, so it is left
@@ -690,7 +690,7 @@ namespace racecontrol
                         {
                             // MailAddress throws on a malformed address. The object is built only
                             // to test the syntax.
-                            var mailTeste = new System.Net.Mail.MailAddress(email);
+                            new System.Net.Mail.MailAddress(email);
                         }
                         catch
                         {

@@ -210,7 +210,7 @@ namespace racecontrol
             // The text file opened next has to be produced by this call. Here the second argument
             // is empty, while the PDF paths pass a title.
             frmPrincipal.GeraPremiacao(corrida, "", qtdePremiados);
-            string dir = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
             System.Diagnostics.Process.Start(dir + "resultadoCorrida.txt");
         }
 
@@ -231,7 +231,7 @@ namespace racecontrol
             {
                 Principal frmPrincipal = new Principal();
                 frmPrincipal.GeraPremiacao(corrida, "Classificação de atletas - corrida " + corrida, qtdePremiados);
-                string dir = AppDomain.CurrentDomain.BaseDirectory.ToString();
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
                 string pathRelatoriotxt = dir + "resultadoCorrida.txt";
                 geraPDF(pathRelatoriotxt);
                 System.Diagnostics.Process.Start(dir + "resultadoCorrida.pdf");

@@ -31,7 +31,7 @@ namespace racecontrol
 			SuspendLayout();
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			base.BackgroundImage = (Image)Resources.logo1;
+			base.BackgroundImage = Resources.logo1;
 			base.BackgroundImageLayout = ImageLayout.Center;
 			ClientSize = new System.Drawing.Size(352, 249);
 			FormBorderStyle = FormBorderStyle.None;
