@@ -704,8 +704,7 @@ public class AjusteTempos : Form
         // Aceita somente números, além do Backspace e do espaço
         string caracteresAceitos = "0123456789"; //Somente os valores na string serão aceitos.
 
-        // Character code 8 is Backspace.
-        if (!caracteresAceitos.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != 08 && e.KeyChar != (char)Keys.Space)
+        if (!caracteresAceitos.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != (char)Keys.Back && e.KeyChar != (char)Keys.Space)
         {
             e.Handled = true; //O sistema para e enventuais caracteres diferentes de[0123456789] são descartados
         }

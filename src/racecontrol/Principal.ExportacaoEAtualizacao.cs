@@ -120,7 +120,7 @@ namespace racecontrol
             String stringPermitidos = "0123456789";
 
             if (!stringPermitidos.Contains(e.KeyChar.ToString().ToUpper())
-                && e.KeyChar != (char)8 && e.KeyChar != Convert.ToChar(Keys.Space))
+                && e.KeyChar != (char)Keys.Back && e.KeyChar != (char)Keys.Space)
             {
                 e.Handled = true;
             }

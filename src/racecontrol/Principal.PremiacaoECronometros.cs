@@ -86,7 +86,7 @@ namespace racecontrol
                     // heading above is written either way.
                     if (rbClassCat.Checked)
                     {
-                        for (var i = rd_nome.Length; i <= 40; i++)
+                        for (var i = rd_nome.Length; i <= larguraNome; i++)
                         {
                             pontosTotal = pontosTotal + ".";
                         }
@@ -145,7 +145,7 @@ namespace racecontrol
 
                     if (rbClassCat.Checked)
                     {
-                        for (var i = rd_nome.Length; i <= 40; i++)
+                        for (var i = rd_nome.Length; i <= larguraNome; i++)
                         {
                             pontosTotal = pontosTotal + ".";
                         }
@@ -508,7 +508,7 @@ namespace racecontrol
 
             // Control characters other than backspace, such as the one Ctrl+V sends, are rejected
             // as well.
-            if (!Letras.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != 8 && e.KeyChar != 32) // 32 = Espaço. 8 = Backspace
+            if (!Letras.Contains(e.KeyChar.ToString().ToUpper()) && e.KeyChar != (char)Keys.Back && e.KeyChar != (char)Keys.Space)
             {
                 e.Handled = true;
             }

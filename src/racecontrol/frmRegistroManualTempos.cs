@@ -29,8 +29,8 @@ namespace racecontrol
 
         private void tbNumero_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Só dígitos e Backspace (código 8).
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8)
+            // Só dígitos e Backspace.
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }
