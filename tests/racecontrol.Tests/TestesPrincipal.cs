@@ -53,8 +53,7 @@ namespace racecontrol.Tests
         }
 
         /// <summary>
-        /// Registra a ação para um diálogo pelo nome da classe, se ela existir (frmConfCorridaProvaSexo
-        /// deixa de existir quando a chamada passa a usar frmConfMascFem).
+        /// Registra a ação para um diálogo pelo nome da classe, se ela existir.
         /// </summary>
         private void AoDialogo(string classe, Action<Form> acao)
         {
@@ -67,7 +66,7 @@ namespace racecontrol.Tests
         private void ResponderSexoProvaCorrida(string sexo, string prova, string corrida)
         {
             Action<Form> acao = d => { Definir(d, "Sexo", sexo); Definir(d, "Prova", prova); Definir(d, "Corrida", corrida); d.Close(); };
-            foreach (string classe in new[] { "frmConfCorridaSexo", "frmConfCorridaProvaSexo", "frmConfMascFem" })
+            foreach (string classe in new[] { "frmConfCorridaSexo", "frmConfMascFem" })
                 AoDialogo(classe, acao);
         }
 
