@@ -69,11 +69,7 @@ namespace racecontrol
             cmd.Parameters.AddWithValue("@status", 0);
             try
             {
-                int result2 = cmd.ExecuteNonQuery();
-                if (result2 == 1)
-                {
-
-                }
+                cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
@@ -137,11 +133,7 @@ namespace racecontrol
             cmd.Parameters.AddWithValue("@status", 0);
             try
             {
-                int result2 = cmd.ExecuteNonQuery();
-                if (result2 == 1)
-                {
-
-                }
+                cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
@@ -202,11 +194,7 @@ namespace racecontrol
             cmd.Parameters.AddWithValue("@status", 0);
             try
             {
-                int result2 = cmd.ExecuteNonQuery();
-                if (result2 == 1)
-                {
-
-                }
+                cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
@@ -267,11 +255,7 @@ namespace racecontrol
             cmd.Parameters.AddWithValue("@status", 0);
             try
             {
-                int result2 = cmd.ExecuteNonQuery();
-                if (result2 == 1)
-                {
-
-                }
+                cmd.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
