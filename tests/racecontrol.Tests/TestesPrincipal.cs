@@ -53,12 +53,10 @@ namespace racecontrol.Tests
         }
 
         /// <summary>
-        /// Registra a ação para um diálogo pelo nome da classe, se ela existir.
+        /// Registra a ação para um diálogo pela sua classe.
         /// </summary>
-        private void AoDialogo(string classe, Action<Form> acao)
+        private void AoDialogo(Type t, Action<Form> acao)
         {
-            Type t = typeof(Principal).Assembly.GetType("racecontrol." + classe);
-            if (t == null) return;
             var acoes = (Dictionary<Type, Action<Form>>)typeof(Dialogos).GetField("acoes", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialogos);
             acoes[t] = acao;
         }
@@ -66,8 +64,8 @@ namespace racecontrol.Tests
         private void ResponderSexoProvaCorrida(string sexo, string prova, string corrida)
         {
             Action<Form> acao = d => { Definir(d, "Sexo", sexo); Definir(d, "Prova", prova); Definir(d, "Corrida", corrida); d.Close(); };
-            foreach (string classe in new[] { "frmConfCorridaSexo", "frmConfMascFem" })
-                AoDialogo(classe, acao);
+            foreach (Type t in new[] { typeof(frmConfCorridaSexo), typeof(frmConfMascFem) })
+                AoDialogo(t, acao);
         }
 
         [Fact]
